@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class UpdateMarblesRemaining : MonoBehaviour
+{
+	
+	Localize.SupportedLanguages currentLanguage;
+	// Use this for initialization
+	void Start ()
+	{
+		FormatString();
+	}
+	
+	void FormatString()
+	{
+		TextMesh _textMesh = GetComponent(typeof(TextMesh)) as TextMesh;
+		_textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("Remaining");
+		
+		int num = BallRenderer.Instance.GetNumActiveBalls();
+		
+		_textMesh.text = _textMesh.text + ": " + Utils.FormatScore(num);
+		Localize.Instance.LocalizeFonts(gameObject);
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if(Localize.Instance.GetCurrentLanguage() != currentLanguage)
+		{
+			FormatString();
+			currentLanguage = Localize.Instance.GetCurrentLanguage();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+internal class LocalizeDatabase
+{
+        private Database db;
+
+        public Database DB
+        {
+                get { return db; }
+        }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MacStore : MonoBehaviour
+{
+    void Start()
+    {
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BackgroundLayerResolver : MonoBehaviour
+{
+	void Start ()
+	{
+	}
+}

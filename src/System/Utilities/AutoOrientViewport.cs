@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class AutoOrientViewport : MonoBehaviour
+{
+	public Rect portraitHD;
+	public Rect landscapeHD;
+	public Rect portraitIPhone;
+	public Rect landscapeIPhone;
+	public Material renderTargetMaterial;
+}
