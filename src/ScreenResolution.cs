@@ -17,7 +17,7 @@ public class ScreenResolution : MonoBehaviour {
 		int valid = 0;
 		foreach(UnityEngine.Resolution res in available)
 		{
-			if(!GameState.IsValidResolution(res))
+			if(!ScreenManager.IsValidResolution(res))
 				continue;
 			valid++;
 		}
@@ -25,7 +25,7 @@ public class ScreenResolution : MonoBehaviour {
 		int i = 0;
 		foreach(UnityEngine.Resolution res in available)
 		{
-			if(!GameState.IsValidResolution(res))
+			if(!ScreenManager.IsValidResolution(res))
 				continue;
 			resList[i] = res;
 			i++;
@@ -42,7 +42,7 @@ public class ScreenResolution : MonoBehaviour {
 		Localize.Instance.LocalizeFonts(lowResolution.gameObject);
 		Localize.Instance.LocalizeFonts(highResolution.gameObject);
 		Debug.Log("+++++++++++ Scroll bar");
-		Resolution nearest = GameState.FindNearestValidResolution(currentRes);
+		Resolution nearest = ScreenManager.FindNearestValidResolution(currentRes);
 		int nearestIndex = 0;
 		for(int i2 = 0; i2 < resList.Length; i2++)
 		{
@@ -77,7 +77,7 @@ public class ScreenResolution : MonoBehaviour {
 	public void ApplyScreenResolution()
 	{
 		int resID = (int)(scrollBar.GetScrollValue()*(resList.Length - 1));
-		GameState.SetResolution( resList[resID].width , resList[resID].height, fullScreenButton.PressedState);
+		ScreenManager.SetResolution( resList[resID].width , resList[resID].height, fullScreenButton.PressedState);
 	}
 	// Update is called once per frame
 	void Update () {

@@ -29,7 +29,7 @@ public class ApplicationState : MonoBehaviour
 			Localize.Instance.CurrentLanguage = Localize.SupportedLanguages.English;
 		}
 		
-        Config.Instance.DB = BuildConfiguration.DB.GetSubDB("swift creek").GetSubDB("droid");
+        Config.Instance.DB = BuildConfiguration.DB.GetSubDB("torrelio").GetSubDB("droid");
 		
 		GameSaver.Instance.EncryptionEnabled = !IsPreRelease;
     }

@@ -24,6 +24,7 @@ public class TapjoyHelper : MonoBehaviour
 			TapjoyAndroid.getFeaturedApp();
 		}
 		
+		new JOMTapjoy(); // the Promotional item that Tapjoy's coins are paid into
 		Store.Instance.RegisterPurchaseEvent(PurchaseItem);
 		Store.Instance.RegisterCapabilitiesEvent(CanSupportFeature);
 		Store.Instance.RegisterValidateStoreEvent(ValidateStore);

@@ -1,6 +1,6 @@
 using UnityEngine;
 using GenericExtensions;
-using Timers;
+using static Timers;
 
 public class MorphMesh : MonoBehaviour
 {

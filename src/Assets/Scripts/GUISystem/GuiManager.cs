@@ -320,7 +320,7 @@ public class GuiManager : MonoBehaviour
                 }
                 else
                 {
-                    tooltipTimer.Reset(false);
+                    tooltipTimer.Reset(false, tooltipTimer.TimerState);
                 }
  
                 // fire off the enter hover notification
@@ -339,7 +339,7 @@ public class GuiManager : MonoBehaviour
                     {
                         // let the gui object itself resolve the string - might be a card
                         // for which we really don't have a 'toString'
-                        tooltip.SetText(gui.toolTip);
+                        tooltip.SetText(gui.toolTip, string.Empty);
                     }
                     
                     // ask for the position to get updated during this update

@@ -8,7 +8,8 @@ public class RenderTargetManager : MonoBehaviour
         Store,
         Sideboard,
         HalfScreen,
-        QuarterScreen
+        QuarterScreen,
+        k_512x512
     }
 
 	private static RenderTargetManager s_mgr = null;

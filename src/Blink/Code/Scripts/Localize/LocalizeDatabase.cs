@@ -1,7 +1,5 @@
-internal class LocalizeDatabase
+internal partial class LocalizeDatabase
 {
-        private Database db;
-
         public Database DB
         {
                 get { return db; }

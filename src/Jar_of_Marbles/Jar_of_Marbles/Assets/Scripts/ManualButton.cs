@@ -801,7 +801,7 @@ public class ManualButton : MonoBehaviour {
 			{
 				int width = Screen.resolutions[(int)(action - ButtonAction.Screen0)].width;
 				int height = Screen.resolutions[(int)(action - ButtonAction.Screen0)].height;
-				GameState.SetResolution (width, height, true);
+				ScreenManager.SetResolution (width, height, true);
 				PlayerPrefs.SetInt("Resolution", (int)(action - ButtonAction.Screen0));
 			}
 			break;
