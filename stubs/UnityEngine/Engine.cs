@@ -221,7 +221,8 @@ namespace UnityEngine
 			catch (TargetInvocationException e)
 			{
 				Exception inner = e.InnerException ?? e;
-				Debug.LogError(inner.GetType().FullName + ": " + inner.Message + "\n" + inner.StackTrace);
+				string trace = string.Join("\n", Array.FindAll((inner.StackTrace ?? "").Split('\n'), l => !l.Contains(" System.Reflection.") && !l.Contains("InvokeStub_")));
+				Debug.LogError(inner.GetType().FullName + ": " + inner.Message + "\n" + trace.TrimEnd());
 			}
 		}
 

@@ -86,9 +86,12 @@ namespace UnityEngine
 		public Vector2[] uv = new Vector2[0];
 		public Vector2[] uv1 = new Vector2[0];
 		public Color[] colors = new Color[0];
-		public int[] triangles = new int[0];
+		int[] m_triangles = new int[0];
 		public BoneWeight[] boneWeights = new BoneWeight[0];
 		public Bounds bounds;
+
+		// as in Unity, assigning triangles recalculates the bounds
+		public int[] triangles { get { return m_triangles; } set { m_triangles = value; RecalculateBounds(); } }
 
 		public void RecalculateBounds()
 		{
@@ -119,7 +122,7 @@ namespace UnityEngine
 			m.uv = (Vector2[])uv.Clone();
 			m.uv1 = (Vector2[])uv1.Clone();
 			m.colors = (Color[])colors.Clone();
-			m.triangles = (int[])triangles.Clone();
+			m.m_triangles = (int[])m_triangles.Clone();
 			m.boneWeights = (BoneWeight[])boneWeights.Clone();
 			return m;
 		}

@@ -582,10 +582,7 @@ public class GameState : MonoBehaviour
 	// a language code that overrides the player's choice; "" when none
 	public string GetLanguageOverride()
 	{
-		string lang = PlayerPrefs.GetString(c_LanguageOverride, string.Empty);
-		if (lang == null)
-			return string.Empty;
-		return lang;
+		return PlayerPrefs.GetString(c_LanguageOverride, string.Empty);
 	}
 
 	// the player picks the language unless it is overridden
