@@ -1,6 +1,8 @@
 // Stand-in for Prime31's ChartBoostAndroid (ChartBoost "more apps" page): logs what it is asked, shows nothing.
 using UnityEngine;
 
+namespace Prime31;
+
 public static class ChartBoostAndroid
 {
 	public static void init(string appId, string appSignature)

@@ -1,6 +1,8 @@
 // Stand-in for Prime31's FlurryAndroid (Flurry analytics): logs what it is asked, sends nothing.
 using UnityEngine;
 
+namespace Prime31;
+
 public static class FlurryAndroid
 {
 	public static void onStartSession(string apiKey)

@@ -4,6 +4,8 @@
 using System.Text.Json;
 using UnityEngine;
 
+namespace Prime31;
+
 public static class IABAndroid
 {
 	static long nonce = 0;

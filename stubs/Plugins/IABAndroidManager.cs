@@ -3,6 +3,8 @@
 using System;
 using System.Collections;
 
+namespace Prime31;
+
 public static class IABAndroidManager
 {
 	public static event Action<bool> billingSupportedEvent;

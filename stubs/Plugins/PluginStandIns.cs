@@ -1,5 +1,5 @@
-// Stand-ins for Prime31's Android plugins: the one type in namespace Prime31 (some game files say
-// `using Prime31;`, the ones that call the plugins do not, so the plugin classes are global).
+// Stand-ins for Prime31's Android plugins (namespace Prime31; the game's projects import it for every file,
+// since only some of the game's files say `using Prime31;`).
 namespace Prime31
 {
 	public static class PluginStandIns

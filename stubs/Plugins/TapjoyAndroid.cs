@@ -3,6 +3,8 @@
 // TestCreditPoints adds to it.
 using UnityEngine;
 
+namespace Prime31;
+
 public static class TapjoyAndroid
 {
 	static int balance = 0;

@@ -1,6 +1,8 @@
 // Stand-in for Prime31's TapjoyAndroidManager (Tapjoy offer-wall events), in the global namespace as the game calls it.
 using System;
 
+namespace Prime31;
+
 public static class TapjoyAndroidManager
 {
 	// the current points balance
