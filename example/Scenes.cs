@@ -13,6 +13,8 @@ public static class Scenes
 		Engine.Reset();
 		Screen.SetResolution(960, 640, true);
 		Engine.OnLoadLevel = Build;
+		Engine.Levels.AddRange(new string[] { "Splash", "Instructions", "MainMenuWeb", "Leaderboards", "PremiumUpgrade2" });
+		Engine.Levels.AddRange(Jars);
 	}
 
 	public static void Build(string level)
@@ -38,8 +40,12 @@ public static class Scenes
 			if (f.FieldType == typeof(AudioClip))
 				f.SetValue(audio, new AudioClip());
 		GameState state = (GameState)Keep(typeof(GameState));
-		state.notifyWindowPrefab = Prefab("Notify Window", typeof(NotifyWindow));
-		state.rewardTextPrefab = Prefab("Reward Text", typeof(RewardText));
+		NotifyWindow notify = (NotifyWindow)Prefab("Notify Window", typeof(NotifyWindow)).GetComponent(typeof(NotifyWindow));
+		notify.textObj1 = Child(notify.gameObject, "Text 1", typeof(TextMesh));
+		notify.textObj2 = Child(notify.gameObject, "Text 2", typeof(TextMesh));
+		notify.textObj3 = Child(notify.gameObject, "Text 3", typeof(TextMesh));
+		state.notifyWindowPrefab = notify.gameObject;
+		state.rewardTextPrefab = Textured(Prefab("Reward Text", typeof(TextMesh), typeof(RewardText)));
 		Textured(new GameObject("Dark Screen")).AddComponent(typeof(DarkScreenManager));
 		Keep(typeof(StoreKitHelper));
 		Keep(typeof(TapjoyHelper));
@@ -48,10 +54,12 @@ public static class Scenes
 
 		GameObject balls = new GameObject("Ball Renderer");
 		balls.AddComponent(typeof(MeshFilter));
-		balls.AddComponent(typeof(MeshRenderer));
+		((Renderer)balls.AddComponent(typeof(MeshRenderer))).material = new Material(Shader.Find("Diffuse"));
 		BallRenderer renderer = (BallRenderer)balls.AddComponent(typeof(BallRenderer));
 		renderer.ballObject = Prefab("Ball", typeof(SphereCollider), typeof(Rigidbody), typeof(BallUpdater));
 		((SphereCollider)renderer.ballObject.collider).radius = 1.0f;
+		((BallUpdater)renderer.ballObject.GetComponent(typeof(BallUpdater))).scoreText = Textured(Prefab("Score Ching", typeof(TextMesh), typeof(ScoreChing)));
+		((BallUpdater)renderer.ballObject.GetComponent(typeof(BallUpdater))).rewardText = state.rewardTextPrefab;
 		renderer.uvList = new Rect[15];
 		for (int i = 0; i < 15; i++)
 			renderer.uvList[i] = new Rect((i % 4) * 0.25f, (i / 4) * 0.25f, 0.25f, 0.25f);
@@ -63,11 +71,12 @@ public static class Scenes
 	// The main menu: its buttons are made by MainMenu from the button prefab.
 	public static void MainMenu()
 	{
-		Camera();
+		Camera().transform.position = new Vector3(0, 0, -20);
 		GameObject button = Textured(Prefab("Button", typeof(BoxCollider), typeof(Timer), typeof(SlideInOut), typeof(ManualButton), typeof(ObjectID), typeof(LocalizeButton)));
 		((BoxCollider)button.collider).size = new Vector3(12, 3, 1);
 		((SlideInOut)button.GetComponent(typeof(SlideInOut))).OutX = 40;
-		Prefab("Text", typeof(TextMesh)).transform.parent = button.transform;
+		((SlideInOut)button.GetComponent(typeof(SlideInOut))).DeactivateOnOut = false;
+		Child(button, "Text", typeof(TextMesh));
 		MainMenu menu = (MainMenu)new GameObject("Main Menu").AddComponent(typeof(MainMenu));
 		menu.buttonPrefab = button;
 	}
@@ -88,7 +97,7 @@ public static class Scenes
 		Box("Floor", new Vector3(0, -0.5f, 0), new Vector3(14, 1, 4));
 		Box("Left Wall", new Vector3(-6.5f, 10, 0), new Vector3(1, 22, 4));
 		Box("Right Wall", new Vector3(6.5f, 10, 0), new Vector3(1, 22, 4));
-		Box("Ball Destroyer", new Vector3(0, -12, 0), new Vector3(60, 2, 4)).AddComponent(typeof(BallDestroyer));
+		((BallDestroyer)Box("Ball Destroyer", new Vector3(0, -12, 0), new Vector3(60, 2, 4)).AddComponent(typeof(BallDestroyer))).scoreDropText = Textured(Prefab("Score Drop", typeof(TextMesh), typeof(ScoreChing)));
 		BallEmitter emitter = (BallEmitter)new GameObject("Ball Emitter").AddComponent(typeof(BallEmitter));
 		emitter.transform.position = new Vector3(0, 12, 0);
 		emitter.width = 8;
@@ -98,9 +107,9 @@ public static class Scenes
 		drop.nextBallOffset = new Vector3(9, 0, 0);
 		drop.inGameMenuPrefab = Prefab("In Game Menu");
 		drop.resultsPrefab = Prefab("Results");
-		Prefab("Win Title", typeof(TextMesh), typeof(UpdateWinTitle)).transform.parent = drop.resultsPrefab.transform;
-		Prefab("Score", typeof(TextMesh), typeof(UpdateScoreWin)).transform.parent = drop.resultsPrefab.transform;
-		Prefab("Stats", typeof(TextMesh), typeof(Timer), typeof(UpdateStats)).transform.parent = drop.resultsPrefab.transform;
+		Child(drop.resultsPrefab, "Win Title", typeof(TextMesh), typeof(UpdateWinTitle));
+		Child(drop.resultsPrefab, "Score", typeof(TextMesh), typeof(UpdateScoreWin));
+		Child(drop.resultsPrefab, "Stats", typeof(TextMesh), typeof(Timer), typeof(UpdateStats));
 		foreach (System.Type hud in new System.Type[] { typeof(UpdateScore), typeof(UpdateTime), typeof(UpdateGameType), typeof(UpdateMarblesRemaining), typeof(NextBallTextTracker) })
 		{
 			GameObject text = new GameObject(hud.Name);
@@ -126,6 +135,13 @@ public static class Scenes
 		foreach (System.Type t in components)
 			go.AddComponent(t);
 		return go;
+	}
+
+	public static GameObject Child(GameObject prefab, string name, params System.Type[] components)
+	{
+		GameObject child = Prefab(name, components);
+		child.transform.parent = prefab.transform;
+		return child;
 	}
 
 	static Component Keep(System.Type type)

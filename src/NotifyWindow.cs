@@ -54,12 +54,12 @@ public class NotifyWindow : MonoBehaviour {
 		if(textObj3 != null)
 		{
 			LocalizeText localText = textObj3.GetComponent(typeof(LocalizeText)) as LocalizeText;
-			mesh1 = textObj3.GetComponent(typeof(TextMesh)) as TextMesh;
+			TextMesh mesh3 = textObj3.GetComponent(typeof(TextMesh)) as TextMesh;
 			
 			if(localText)
 				localText.SetTextID("", "Notify");
-			else if(mesh1)
-				mesh1.text = "";
+			else if(mesh3)
+				mesh3.text = "";
 		}
 		
 		if(mesh1 != null)

@@ -46,6 +46,8 @@ internal class BuildConfiguration
 										, "Jar of Marbles");
         droid       .AddStringEntry      ( "monetization"         
                                         , "freemium");
+        droid       .AddStringEntry      ( "mainmenulevel"
+                                        , "MainMenuWeb");
         
 
 

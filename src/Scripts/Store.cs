@@ -145,16 +145,23 @@ public class Store
 		if (item == null)
 			return;
 		item.NotifyCancelPurchase(error);
+		DisplayFailure(error);
 	}
 
 	// a failed purchase ends like a cancelled one, with the helper's error text
 	public void NotifyPurchaseFailure(StoreItem item, string error)
 	{
 		if (item == null)
-		{
 			Utils.Log("Store: " + error);
-			return;
-		}
-		item.NotifyCancelPurchase(error);
+		else
+			item.NotifyCancelPurchase(error);
+		DisplayFailure(error);
+	}
+
+	// the player is told when the platform's store shows no failure of its own (a helper says DisplayIAPFailure)
+	void DisplayFailure(string error)
+	{
+		if (CanSupportFeature(StoreCapabilities.DisplayIAPFailure))
+			GameState.Instance.OpenNotificationWindow(string.Empty, error, string.Empty, 5.0f);
 	}
 }

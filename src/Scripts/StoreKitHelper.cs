@@ -94,13 +94,12 @@ public class StoreKitHelper : MonoBehaviour
 			// create a temporary order list that has all these items in it
 			int subOrders = db.GetNumSubDB();
 			
-			SerializeData orders = new SerializeData(orderList.Value);
-			int numOrders = orders.GetNumItems() / 2;
-			
 			Debug.Log("There are " + subOrders + " transactions available");
 			
 			for(int i = 0; i < subOrders; i++)
 			{
+				SerializeData orders = new SerializeData(orderList.Value);
+				int numOrders = orders.GetNumItems() / 2;
 				Database order = db.GetSubDB(i);
 				string orderID = order.GetStringValue("orderid", string.Empty);
 				bool found = false;

@@ -164,7 +164,7 @@ public class StringFormatter
                         if (replacement != null)
                         {
                             sb.Replace(substring, replacement);
-                            i += replacement.Length;
+                            i += replacement.Length - 1;
                             foundSubstring = true;
                         }
                     }
@@ -181,7 +181,7 @@ public class StringFormatter
                             if (replacement != null)
                             {
                                 sb.Replace(substring, replacement);
-                                i += replacement.Length;
+                                i += replacement.Length - 1;
                                 foundSubstring = true;
                                 break;
                             }

@@ -28,7 +28,7 @@ public class VirtualWindow : GuiObject
         Vector3 worldPos = cameraRedirect.transform.localToWorldMatrix.MultiplyPoint( loc );
 
         var view = cameraRedirect.transform.localToWorldMatrix.MultiplyPoint(loc);
-        worldPos.z = camera.transform.position.z;
+        worldPos.z = cameraRedirect.transform.position.z;
         Utils.Log("VirtualWindow new position: " + worldPos + " Camera view: " + view.ToString());
     
         Ray pos = new Ray(worldPos, Vector3.forward );

@@ -57,6 +57,14 @@ namespace UnityEngine
 				Send(mb, "OnApplicationFocus", focused);
 		}
 
+		// a native plugin's UnitySendMessage(objectName, method, message): the named object's scripts get the call
+		public static void SendMessage(string objectName, string method, string message)
+		{
+			GameObject go = GameObject.Find(objectName);
+			if (go != null)
+				SendToObject(go, method, message);
+		}
+
 		// one frame of the player loop
 		public static void Frame()
 		{
@@ -249,6 +257,7 @@ namespace UnityEngine
 				if (cam.m_destroyed || !cam.enabled) continue;
 				foreach (MonoBehaviour mb in Behaviours(cam.m_gameObject))
 					if (mb.m_awoken && mb.m_enabled && !mb.m_destroyed) Send(mb, "OnPreCull");
+				if (cam.m_destroyed || !cam.enabled) continue; // a camera turned off in its OnPreCull does not render
 				foreach (MonoBehaviour mb in Behaviours(cam.m_gameObject))
 					if (mb.m_awoken && mb.m_enabled && !mb.m_destroyed) Send(mb, "OnPostRender");
 			}

@@ -182,7 +182,6 @@ public class AchievementItemProgressive : AchievementItem
 		{
 			bool doesChange = (this.matches.Value != value) 
 				&& !(value < this.maxCount);
-			AchievementManager.Instance.UpdateProgress(this.Name, this.Progress);
 			if ( doesChange )
 			{
 				if (!this.IsAwarded)
@@ -190,6 +189,7 @@ public class AchievementItemProgressive : AchievementItem
 				AchievementManager.Instance.AwardAchievement(this.Name);
 			}
 			this.matches.Value = value;
+			AchievementManager.Instance.UpdateProgress(this.Name, this.Progress);
 		}
 	}
 	

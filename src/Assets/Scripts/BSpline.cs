@@ -83,6 +83,8 @@ public class BSpline
     public void InsertPoints(ref Vector3[] v, int nCount)
     {
         nCount--;
+        for( int i = 0; i <= nCount + Degree; i ++)
+            Knots[i] = i < Degree ? 0 : (i <= nCount ? i - Degree + 1 : nCount - Degree + 2);
         
         double v1, v2, increment;
         v1 = 0.0f;

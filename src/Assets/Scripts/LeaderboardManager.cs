@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Leaderboard : List.KeyElement
 {	
-	private Leaderboard(string leaderboardID, string title)
+	public Leaderboard(string leaderboardID, string title)
 		: base(leaderboardID)
 	{
 		this.title = title;

@@ -56,7 +56,7 @@ public class MissionItem : List.KeyElement
     public void Reset()
     {
         this.complete.Value = false;
-        this.ProgressCount = 0;
+        this.count.Value = 0;
         this.IsActive = false;
     }
 

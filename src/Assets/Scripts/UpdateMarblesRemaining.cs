@@ -4,6 +4,7 @@ public class UpdateMarblesRemaining : MonoBehaviour
 {
 	
 	Localize.SupportedLanguages currentLanguage;
+	int shownBalls = -1;
 	// Use this for initialization
 	void Start ()
 	{
@@ -16,6 +17,7 @@ public class UpdateMarblesRemaining : MonoBehaviour
 		_textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("Remaining");
 		
 		int num = BallRenderer.Instance.GetNumActiveBalls();
+		shownBalls = num;
 		
 		_textMesh.text = _textMesh.text + ": " + Utils.FormatScore(num);
 		Localize.Instance.LocalizeFonts(gameObject);
@@ -24,7 +26,7 @@ public class UpdateMarblesRemaining : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if(Localize.Instance.GetCurrentLanguage() != currentLanguage)
+		if(Localize.Instance.GetCurrentLanguage() != currentLanguage || BallRenderer.Instance.GetNumActiveBalls() != shownBalls)
 		{
 			FormatString();
 			currentLanguage = Localize.Instance.GetCurrentLanguage();

@@ -54,7 +54,7 @@ public class ProgressBarMesh : SpriteRender
                         midProgress = 1f;
                     }
                     
-                    Rect midRect = new Rect(endPieceUVWidth, 0f, (1f - endPieceUVWidth * 2f) * midProgress, 1f);
+                    Rect midRect = new Rect(endPieceUVWidth, 0f, endPieceUVWidth + (1f - endPieceUVWidth * 2f) * midProgress, 1f);
                     AddSprite(endPieceWidth, -.5f, endPieceWidth + (middleLength * midProgress), .5f, 0f, ref midRect);
                 }
                 
@@ -66,7 +66,7 @@ public class ProgressBarMesh : SpriteRender
                         endProgress = 1f;
                     }
                     
-                    Rect endRect = new Rect(1f - endPieceUVWidth, 0f, endPieceUVWidth, 1f);
+                    Rect endRect = new Rect(1f - endPieceUVWidth, 0f, 1f, 1f);
                     float endPos = 1f - endPieceWidth;
                     AddSprite(endPos, -.5f, endPos + (endPieceWidth * endProgress), .5f, 0f, ref endRect);
                 }

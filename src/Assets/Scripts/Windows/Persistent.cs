@@ -34,6 +34,12 @@ public class PersistentBool : TrackableBool {
 		this.defValue = defaultValue;
 	}
 
+	public override bool HasValue {
+		get {
+			return PlayerPrefs.HasKey(key);
+		}
+	}
+
 	// PlayerPrefs has no bools: kept as 1 or 0
 	public override bool Value {
 		get {

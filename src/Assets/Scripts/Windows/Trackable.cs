@@ -70,7 +70,7 @@ public class TrackableBool {
 	/// <summary>
 	/// Has a value been given to this holder yet.
 	/// </summary>
-	public bool HasValue {
+	public virtual bool HasValue {
 		get {
 			return hasValue;
 		}

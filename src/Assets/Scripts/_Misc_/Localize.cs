@@ -246,13 +246,13 @@ public class Localize : MonoBehaviour
 
 	        if (prebuiltDB != null)
 	        {
-	        	currentDB = prebuiltDB.DB.GetSubDB(LanguageToLanguageCode(lang));
+	        	langDB[l] = prebuiltDB.DB.GetSubDB(LanguageToLanguageCode(lang));
 	        	
-	        	if (currentDB != null)
+	        	if (langDB[l] != null)
 	        	{
 	        		Debug.Log("Returning localization database from the compiled language DB");
 
-                    return currentDB;
+                    return langDB[l];
 	        	}
 	        }
 		}

@@ -577,7 +577,7 @@ public class Utils {
 	}
 	
 	public static void Assert(bool b, string s) {
-		if (b) {
+		if (!b) {
 			LogError("Assert: " + s);
 		}
 	}

@@ -380,7 +380,7 @@ public class ManualButton : MonoBehaviour {
 			break;
 		case ButtonAction.Back3:
 			CloseMenus();
-			if (GameState.Instance.playMode == GameState.GamePlayMode.Timed)
+			if (GameState.IsLORVOZA && GameState.Instance.playMode == GameState.GamePlayMode.Timed)
 				OpenMenus(4);
 			else
 				OpenMenus(2);

@@ -40,7 +40,7 @@ public class UpdateScoreWin : MonoBehaviour
         }
         
         // Time
-        if(GameState.Instance.GetPlayMode() == GameState.GamePlayMode.Timed)
+        if(GameState.Instance.GetPlayMode() != GameState.GamePlayMode.Timed)
         {
             float gameTime = GameState.Instance.GetCurrentGameTime();
             
