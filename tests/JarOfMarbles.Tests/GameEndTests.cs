@@ -292,6 +292,21 @@ public class GameEndTests : World
 		Assert.False(LoggedErrors(), string.Join("\n", Debug.Messages));
 	}
 
+	[Fact]
+	public void ResultsWithMatchesOf3And4PageBackToTheFirstPageWithNoBlankPage()
+	{
+		Play("SimpleBowl", Mode.Timed, Difficulty.Easy, 10);
+		Row(1, 0, 3);
+		Host.Frames(5);
+		Row(2, 0, 4);
+		Host.Frames(5);
+		PlayOn(10);
+		Host.Frames(94);
+		Assert.Equal("Match 3: 1 | Match 4: 1 | Cascades: 1", Stats());
+		Host.Frames(92);
+		Assert.StartsWith("Marbles Dropped: 0 | Match Percentage: ", Stats());
+	}
+
 	// 5. The results' buttons: on to the next or previous jar (after Ming the next difficulty; the premium
 	// page where the free version stops) and back to the menu.
 	[Fact]

@@ -236,6 +236,42 @@ public class JarTests : World
 	// The rules the jobs rest on
 
 	[Fact]
+	public void TheDropSpeedOptionSpeedsTheReleasedMarblesFall()
+	{
+		BallRenderer balls = OpenJar(GameState.GamePlayMode.Elimination, 0);
+		Row(balls, 1, -5, 1);
+		int[] frames = new int[2];
+		for (int speed = 0; speed < 2; speed++)
+		{
+			GameState.Instance.SetGameSpeed(speed);
+			Host.Frames(60);
+			BallUpdater hanging = MarbleAt(DropLine);
+			Host.Click(new Vector3(3 * speed, 24, 0));
+			for (frames[speed] = 2; hanging.transform.position.y > 1.5f && frames[speed] < 100; frames[speed]++)
+				Host.Frames(1);
+		}
+		Assert.True(frames[1] < frames[0] - 10, frames[0] + " and " + frames[1] + " frames");
+	}
+
+	[Fact]
+	public void ADumpedMarbleCostsTenSecondsInARaceButNotInElimination()
+	{
+		Launch();
+		Host.Frames(100);
+		BallRenderer balls = BallRenderer.Instance;
+		foreach (GameState.GamePlayMode mode in new[] { GameState.GamePlayMode.Race, GameState.GamePlayMode.Elimination })
+		{
+			LoadJar(mode, 0);
+			Row(balls, 1, -4, 1);
+			Host.Frames(2);
+			balls.AllocateBall(2, new Vector3(20, -8, 0));
+			Host.Frames(30);
+			Assert.Equal(1, GameState.Instance.GetNumDumps());
+			Assert.InRange(GameState.Instance.GetCurrentGameTime(), mode == GameState.GamePlayMode.Race ? 10 : 0, mode == GameState.GamePlayMode.Race ? 12 : 2);
+		}
+	}
+
+	[Fact]
 	public void PairsDoNotBurstCascadesRaiseTheMultiplierBigMatchesCheerAndADropStartsANewChain()
 	{
 		BallRenderer balls = OpenJar(GameState.GamePlayMode.Timed, 0);

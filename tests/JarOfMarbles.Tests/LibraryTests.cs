@@ -193,6 +193,25 @@ public class LibraryTests : World
 	}
 
 	[Fact]
+	public void AnAchievementKeptInADatabaseStaysAwardedAfterARestart()
+	{
+		Database save = new Database();
+		save.LoadDatabase("$managed\n[Save]\n{\n}\n");
+		AchievementManager.Instance.AddAchievement(new AchievementItem("win", "", new DatabaseBool("save", "achwin", false)));
+		AchievementManager.Instance.AwardAchievement("win");
+		string saved = save.ToString();
+
+		Restart();
+		new Database().LoadDatabase(saved);
+		int awards = 0;
+		AchievementManager.Instance.RegisterCallbacks(item => awards++, null);
+		AchievementItem win = AchievementManager.Instance.AddAchievement(new AchievementItem("win", "", new DatabaseBool("save", "achwin", false)));
+		Assert.True(win.IsAwarded);
+		AchievementManager.Instance.AwardAchievement("win");
+		Assert.Equal(0, awards);
+	}
+
+	[Fact]
 	public void AnAchievementIsAwardedOnlyOnce()
 	{
 		Launch();
@@ -301,6 +320,16 @@ public class LibraryTests : World
 		Assert.Null(tutorial.GetCurrent());
 		tutorial.Reset();
 		Assert.Equal(0, PlayerPrefs.GetInt("tutorialindex"));
+	}
+
+	[Fact]
+	public void AnEmptyLeaderboardGivesNoItemsAndAFilledOneItsItems()
+	{
+		Leaderboard board = new Leaderboard("elimination", "Elimination");
+		Assert.Empty(board.GetItems);
+		LeaderboardItem item = new LeaderboardItem();
+		board.AddItem(item);
+		Assert.Same(item, Assert.Single(board.GetItems));
 	}
 
 	[Fact]

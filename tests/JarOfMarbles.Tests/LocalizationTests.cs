@@ -36,6 +36,18 @@ public class LocalizationTests : World, System.IDisposable
 	}
 
 	[Fact]
+	public void ShowSystemLanguageShowsTheDevicesLanguageCode()
+	{
+		CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+		Launch();
+		GameObject shown = new GameObject("System Language");
+		TextMesh text = (TextMesh)shown.AddComponent(typeof(TextMesh));
+		shown.AddComponent(typeof(ShowSystemLanguage));
+		Host.Frames(1);
+		Assert.Equal("fr", text.text);
+	}
+
+	[Fact]
 	public void EightLanguagesLoadOthersFallBackToEnglishAndAnOverrideWins()
 	{
 		Launch();

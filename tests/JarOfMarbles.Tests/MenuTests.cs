@@ -135,6 +135,18 @@ public class MenuTests : World
 		return button;
 	}
 
+	// The LORVOZA edition's main menu, made from the main menu's button prefab.
+	static void LorvozaMenu()
+	{
+		Application.LoadLevel("MainMenuLORVOZA");
+		Host.Frames(1);
+		Camera.main.transform.position = new Vector3(0, 0, -20);
+		MainMenuLORVOZA lorvoza = (MainMenuLORVOZA)new GameObject("Main Menu").AddComponent(typeof(MainMenuLORVOZA));
+		lorvoza.buttonPrefab = MenuButton("Button");
+		lorvoza.lockedButtonPrefab = MenuButton("Locked Button");
+		Host.Frames(25);
+	}
+
 	[Fact]
 	public void MainMenusBuildTheirTiersBehindTheFreeGate()
 	{
@@ -144,13 +156,7 @@ public class MenuTests : World
 		Assert.Contains("] Unlock Now", Host.Texts());
 		Assert.Null(Host.Button(Action.MoreJars));
 
-		Application.LoadLevel("MainMenuLORVOZA");
-		Host.Frames(1);
-		Camera.main.transform.position = new Vector3(0, 0, -20);
-		MainMenuLORVOZA lorvoza = (MainMenuLORVOZA)new GameObject("Main Menu").AddComponent(typeof(MainMenuLORVOZA));
-		lorvoza.buttonPrefab = MenuButton("Button");
-		lorvoza.lockedButtonPrefab = MenuButton("Locked Button");
-		Host.Frames(25);
+		LorvozaMenu();
 		Assert.Equal("Play Options MoreGames More WatchVideo PremiumFeatures", Shown());
 		Assert.StartsWith("Locked Button", Host.Button(Action.LoadWine).name);
 		Assert.StartsWith("Locked Button", Host.Button(Action.Ming).name);
@@ -165,6 +171,34 @@ public class MenuTests : World
 		Assert.Equal("Easy Options InstructionsSimplified Exit", Shown());
 		Assert.Equal(GameState.GamePlayMode.Elimination, GameState.Instance.GetPlayMode());
 		Assert.False(LoggedErrors(), string.Join("\n", Debug.Messages));
+	}
+
+	[Fact]
+	public void LorvozaMenuButtonsOpenItsOwnTiers()
+	{
+		MainMenu();
+		LorvozaMenu();
+		Press(Action.Play);
+		Press(Action.Easy);
+		Assert.Equal("Elimination FreeStyle Timed Race Back2", Shown());
+		Press(Action.Back2);
+		Press(Action.Back1);
+		Press(Action.More);
+		Assert.Equal("Instructions Leaderboards About Back6", Shown());
+	}
+
+	[Fact]
+	public void ZalnotiaConfigLeadsTheSplashAndTheJarsToItsMenu()
+	{
+		Scenes.FirstScene();
+		Config.Instance.DB.SetStringValue("mainmenulevel", "MainMenuZalnotia");
+		GameState.Instance.ClearFirstTimePlayingBit();
+		Assert.True(Host.RunUntilLoaded("MainMenuZalnotia", 200));
+		Application.LoadLevel("SimpleBowl");
+		Host.Frames(1);
+		Button(null, Action.MainMenu, 20, 10);
+		Press(Action.MainMenu);
+		Assert.Equal("MainMenuZalnotia", Application.loadedLevelName);
 	}
 
 	[Fact]

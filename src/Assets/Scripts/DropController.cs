@@ -9,6 +9,7 @@ public class DropController : MonoBehaviour
 	public float width = 10.0f;									// the drop line, centred on this object
 	public Vector3 nextBallOffset = new Vector3(0.0f, 3.0f, 0.0f);	// where the next marble is shown, from this object
 	public float countDownTime = 10.0f;							// seconds left when the count down sound starts
+	public float dropSpeed = 20.0f;								// a released marble's starting fall speed at the fastest drop speed option
 	public GameObject inGameMenuPrefab;
 	public GameObject resultsPrefab;
 	
@@ -218,7 +219,7 @@ public class DropController : MonoBehaviour
 		}
 		
 		currentBall.transform.position = GetDropPosition();
-		currentBall.rigidbody.velocity = Vector3.zero;
+		currentBall.rigidbody.velocity = Vector3.down * dropSpeed * GameState.Instance.GetGameSpeed();
 		currentBall.rigidbody.useGravity = true;
 		currentBall = null;
 		

@@ -145,10 +145,10 @@ public class GameState : MonoBehaviour
 		}
 	}
 
-	// this build is neither the LORVOZA nor the Zalnotia edition
+	// the LORVOZA edition's main menu is the one running
 	public static bool IsLORVOZA
 	{
-		get { return false; }
+		get { return FindObjectOfType(typeof(MainMenuLORVOZA)) != null; }
 	}
 
 	void Awake()
@@ -214,9 +214,10 @@ public class GameState : MonoBehaviour
 		gameTime = seconds;
 	}
 
+	// the Zalnotia edition's config names its own main menu
 	public bool IsZalnotia()
 	{
-		return false;
+		return Config.GetString("MainMenuLevel", "MainMenu").Value.ToLower() == "mainmenuzalnotia";
 	}
 
 	public bool IsSimulateiOS()
@@ -328,11 +329,11 @@ public class GameState : MonoBehaviour
 			numCascades++;
 	}
 
-	// a marble fell out of the jar; it costs time in the games played against the clock
+	// a marble fell out of the jar; it costs time in Normal and Race (BallDestroyer shows the cost there)
 	public void RecordDumpBall()
 	{
 		numDumps++;
-		if (playMode == GamePlayMode.Normal || playMode == GamePlayMode.Elimination || playMode == GamePlayMode.Race)
+		if (playMode == GamePlayMode.Normal || playMode == GamePlayMode.Race)
 			timePenalty += c_DumpPenalty;
 	}
 
@@ -356,12 +357,12 @@ public class GameState : MonoBehaviour
 		return numCascades;
 	}
 
-	// number of match sizes, from 3 up to the largest match made
+	// the largest match size made, as an index counted from size 3 (UpdateStats reads it so)
 	public int GetMaxMatches()
 	{
 		if (largestMatch < 3)
 			return 0;
-		return largestMatch - 2;
+		return largestMatch - 3;
 	}
 
 	public int GetRecordedMatches(int size)

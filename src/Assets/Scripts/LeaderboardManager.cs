@@ -50,7 +50,7 @@ public class Leaderboard : List.KeyElement
 		get
 		{
 			if ( this.itemList == null || this.itemList.Length != this.list.Count )
-				this.itemList = (LeaderboardItem[])this.list.GetElementArray();
+				this.itemList = this.list.Count == 0 ? new LeaderboardItem[0] : (LeaderboardItem[])this.list.GetElementArray();
 			
 			return this.itemList;
 		}

@@ -183,7 +183,18 @@ public class Localize : MonoBehaviour
 
     public string SystemLanguageID()
     {
-        return "iv";
+        string langCode = null;
+        using (AndroidJavaClass pluginClass = new AndroidJavaClass("java.util.Locale"))
+        {
+            using (AndroidJavaObject activityContext = pluginClass.CallStatic<AndroidJavaObject>("getDefault"))
+            {
+                langCode = activityContext.Call<string>("getLanguage");
+                Debug.Log("Resolved Android Language: " + langCode);
+            }
+        }
+        if (string.IsNullOrEmpty(langCode))
+            return "iv";
+        return langCode;
     }
 
     public SupportedLanguages GetSystemLanguage()
@@ -199,17 +210,6 @@ public class Localize : MonoBehaviour
         }
 
         langCode = SystemLanguageID();
-        if (langCode == "iv")
-        {
-            using (AndroidJavaClass pluginClass = new AndroidJavaClass("java.util.Locale"))
-            {
-                using (AndroidJavaObject activityContext = pluginClass.CallStatic<AndroidJavaObject>("getDefault"))
-                {
-                    langCode = activityContext.Call<string>("getLanguage");
-                    Debug.Log("Resolved Android Language: " + langCode);
-                }
-            }
-        }
 
         string pref = PlayerPrefs.GetString(c_Language, langCode);
         if (pref != "iv")
