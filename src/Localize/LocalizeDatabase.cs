@@ -1463,7 +1463,7 @@ internal partial class LocalizeDatabase
 			es.AddStringEntry("Trivia13Title","Curiosidades sobre los tarros de cristal");
 			es.AddStringEntry("Trivia13","El primer horno fundidor de vidrio americano se construyó a principios de 1600 en la colonia de Jamestown.");
 			es.AddStringEntry("Trivia14Title","Curiosidades sobre los tarros de cristal");
-			es.AddStringEntry("Trivia14a","La máquina automática de soplar botellas de cristal se creó en 1903. Hoy una sola máquina moderna puede producir 1 millón de botellas al día.");
+			es.AddStringEntry("Trivia14","La máquina automática de soplar botellas de cristal se creó en 1903. Hoy una sola máquina moderna puede producir 1 millón de botellas al día.");
 			es.AddStringEntry("Trivia15Title","Curiosidades sobre los tarros de cristal");
 			es.AddStringEntry("Trivia15","La técnica de soplar vidrio para hacer tarros, botellas y recipientes se remonta al año 1 a.C., en Siria.");
 			
@@ -1758,7 +1758,7 @@ internal partial class LocalizeDatabase
 			it.AddStringEntry("Instructions42touch", "dito.");
 			it.AddStringEntry("Instructions4", "e falle cadere con il dito.");
 			
-			it.AddStringEntry("Instructions41touchpc", "falle cadere con il dito o con il mouse.");
+			it.AddStringEntry("Instructions41", "falle cadere con il dito o con il mouse.");
 			it.AddStringEntry("Instructions42", "mouse.");
 			it.AddStringEntry("Instructions4f", "");
 			

@@ -85,10 +85,10 @@ public class StringFormatter
                 for (; j < sb.Length && sb[j] != '%'; ++j);
                 if (j < sb.Length && sb[j] == '%')
                 {
-                    if (i + 1 == j - i) {
+                    if (j == i + 1) {
                         i = j; continue;
                     }
-                    string substring = sb.ToString(i + 1, j - i);
+                    string substring = sb.ToString(i, j - i + 1);
                     if (parseList.ResetEnumeration()) {
                         while (parseList.NextEnumeration()) {
                             StringOwner o = parseList.GetCurrentEnumeration() as StringOwner;
@@ -102,6 +102,7 @@ public class StringFormatter
                                 {
                                     return replacement;
                                 }
+                                --n;
                                 break;
                             }
                         }

@@ -390,6 +390,12 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) { m_className = className; }
+		// there is no Java VM off Android: Unity throws there
+		public AndroidJavaClass(string className)
+		{
+			if (Application.platform != RuntimePlatform.Android)
+				throw new Exception("JNI: Unable to find class " + className + ": AndroidJavaClass works on Android only");
+			m_className = className;
+		}
 	}
 }

@@ -30,6 +30,12 @@ public class DatabaseTests : World
 		Assert.False(copy.FindSubDB("stats").GetBoolValue("won", true));
 		Assert.Equal("/player/stats", copy.FindSubDB("Stats").Path);
 		Assert.Equal(db.ToString(), copy.ToString());
+
+		// issue #23, find 18: a database whose text passes 100 KB still turns into text
+		for (int i = 0; i < 3000; i++)
+			player.AddStringEntry("Line" + i, "a marble for each line of the jar");
+		copy.LoadDatabase(db.ToString());
+		Assert.Equal("a marble for each line of the jar", copy.GetSubDB("player").GetStringValue("line2999"));
 	}
 
 	[Fact]
@@ -104,6 +110,15 @@ public class DatabaseTests : World
 		Assert.Equal(2, speed.Value);
 		speed.Value = 3;
 		Assert.Equal(3, local.GetFloatValue("speed", 0));
+
+		// issue #23, find 5: a wrapper's database handed to the manager later is read where it is written
+		Database first = new Database();
+		first.LoadDatabase("[Jar]\n{\nlevel=1\n}\n");
+		DatabaseInt level = new DatabaseInt(first.GetSubDB("jar"), "Level", 0);
+		first.LoadDatabase("$managed\n[Jar]\n{\n}\n");
+		new Database().LoadDatabase("$managed\n[Jar]\n{\nlevel=1\n}\n");
+		level.Value = 2;
+		Assert.Equal(2, level.Value);
 	}
 
 	[Fact]

@@ -5,12 +5,13 @@ using Xunit;
 
 public class LocalizationTests : World, System.IDisposable
 {
-	readonly CultureInfo culture = CultureInfo.CurrentCulture;
+	readonly CultureInfo culture = CultureInfo.CurrentCulture, uiCulture = CultureInfo.CurrentUICulture;
 	readonly string dataPath = Directory.CreateTempSubdirectory().FullName;
 
 	public void Dispose()
 	{
 		CultureInfo.CurrentCulture = culture;
+		CultureInfo.CurrentUICulture = uiCulture;
 		Directory.Delete(dataPath, true);
 	}
 
@@ -33,6 +34,29 @@ public class LocalizationTests : World, System.IDisposable
 		Host.Frames(1);
 		Assert.Equal(Localize.SupportedLanguages.German, Localize.Instance.GetCurrentLanguage());
 		Assert.False(LoggedErrors(), string.Join("\n", Debug.Messages));
+	}
+
+	// issue #23, find 6: off Android the game starts in the system's language, without the Android bridge
+	[Fact]
+	public void OffAndroidTheGameStartsInTheSystemsLanguage()
+	{
+		Application.platform = RuntimePlatform.WindowsPlayer;
+		CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
+		Launch();
+		Assert.Equal(Localize.SupportedLanguages.German, Localize.Instance.GetCurrentLanguage());
+		Assert.Equal("Spielen", Localize.GetString("Play"));
+		Assert.False(LoggedErrors(), string.Join("\n", Debug.Messages));
+	}
+
+	// issue #23, find 12: the English splash shows its art for three seconds as the others do
+	[Fact]
+	public void TheEnglishSplashShowsItsArtForThreeSeconds()
+	{
+		Scenes.FirstScene();
+		Host.Frames(60);
+		Assert.Equal("", Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("Splash").renderer.material.mainTexture);
+		Assert.True(Host.RunUntilLoaded("Instructions", 40));
 	}
 
 	[Fact]
@@ -194,6 +218,12 @@ public class LocalizationTests : World, System.IDisposable
 
 		StringFormatter.ParseString score = delegate(ref string key) { return key == "%score%" ? "75" : null; };
 		Assert.Equal("75% of the jar", StringFormatter.Instance.FormatString("%score%%% of the jar", score));
+
+		// issue #23, finds 9 and 14: a parser's keys are counted and found by their index, as FormatString finds them
+		StringFormatter.Instance.AddStringParser(delegate(ref string key) { return key == "%score%" ? "75" : key == "%time%" ? "2:05" : null; });
+		string tokens = "%score% in %time%";
+		Assert.Equal(2, StringFormatter.Instance.GetNumKeyValues(ref tokens));
+		Assert.Equal("2:05", StringFormatter.Instance.GetKey(1, ref tokens));
 
 		Localize.Instance.SetPreferredLanguage(Localize.SupportedLanguages.Swedish);
 		Assert.Equal("1.02.05", Utils.FormatTime(3725));

@@ -34,7 +34,8 @@ public abstract class World
 	protected static void Launch()
 	{
 		Scenes.FirstScene();
-		Host.Frames(3);
+		for (int i = 0; i < 200 && Application.loadedLevel < 0; i++)
+			Engine.Frame();
 	}
 
 	protected static bool Logged(string text)

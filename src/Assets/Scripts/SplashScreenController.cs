@@ -34,7 +34,7 @@ public class SplashScreenController : MonoBehaviour {
 		Debug.Log("The branding path is: " + brandingPath);
 		if(Application.platform == RuntimePlatform.WindowsPlayer)
 		{
-			brandingPath = brandingPath.Substring(0, brandingPath.LastIndexOf ("jarofmarbles_data"));
+			brandingPath = brandingPath.Substring(0, brandingPath.LastIndexOf ("/") + 1);
 		}
 		if(Application.platform == RuntimePlatform.OSXPlayer)
 		{
@@ -74,7 +74,7 @@ public class SplashScreenController : MonoBehaviour {
 				brandingTexture =  Resources.Load ("splash_de") as Texture;
 				break;
 		}
-		if(gameObject.renderer.material.mainTexture == null)
+		if(brandingTexture == null)
 		{
 		   brandingTexture =  Resources.Load ("splash_en") as Texture;
 		}

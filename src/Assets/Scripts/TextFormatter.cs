@@ -65,7 +65,7 @@ public class TextFormatter : MonoBehaviour
 								
 				if(localizeScaleX.Length > lineGroup) // If there were more labels forced then this is.
 				{
-					textList[currentLine].gameObject.transform.localScale = new Vector3(localizeScaleX[lineGroup],localizeScaleY[lineGroup],1);
+					textList[currentLine].gameObject.transform.localScale = new Vector3(localizeScaleX[lineGroup],(localizeScaleY.Length > lineGroup) ? localizeScaleY[lineGroup] : textList[currentLine].gameObject.transform.localScale.y,1);
 				}
 				
 				linePosition = new Vector3(linePosition.x, linePosition.y - spacingY, linePosition.z);

@@ -92,10 +92,10 @@ public class TextParser
 			
 			if(i >= 0)
 			{
-				localLines++;
-				
 				if(i+1 < localString.Length) localString = localString.Substring(i+1);
 				else localString = string.Empty;
+				
+				if(localString.Length > 0) localLines++;
 			}
 			else	// A character does not exist within max size range... proceed to split at first available space.
 			{

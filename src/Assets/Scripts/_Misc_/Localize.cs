@@ -209,7 +209,8 @@ public class Localize : MonoBehaviour
         {
         }
 
-        langCode = SystemLanguageID();
+        if (Application.platform == RuntimePlatform.Android)
+            langCode = SystemLanguageID();
 
         string pref = PlayerPrefs.GetString(c_Language, langCode);
         if (pref != "iv")

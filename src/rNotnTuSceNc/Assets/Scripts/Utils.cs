@@ -671,7 +671,7 @@ public class Utils {
 				float count = Mathf.Max(0.0f, Mathf.Min(1.0f,Elapsed / interval));
 				float cdir = (forward ? count : 1.0f - count);
 				if (style == InterpolationStyle.Linear) return cdir;
-				return Mathf.Sin(Mathf.PI * cdir);
+				return (1.0f - Mathf.Cos(Mathf.PI * cdir)) * 0.5f;
 			}
 		}
 
@@ -699,7 +699,7 @@ public class Utils {
 		public Vector3 Start {
 			get{return start;}
 			set {
-				if (!this.IsDone) Debug.LogError("Request to change starting vector while timer is running");
+				if (!this.IsDone && this.IsTimerRunning) Debug.LogError("Request to change starting vector while timer is running");
 				start = value;
 			}
 		}
@@ -707,7 +707,7 @@ public class Utils {
 		public Vector3 End {
 			get{return end;}
 			set {
-				if (!this.IsDone) Debug.LogError("Request to change ending vector while timer is running");
+				if (!this.IsDone && this.IsTimerRunning) Debug.LogError("Request to change ending vector while timer is running");
 				end = value;
 			}
 		}
@@ -727,14 +727,14 @@ public class Utils {
 		public float Start {
 			get{return start;}
 			set {
-				if (!this.IsDone) Debug.LogError("Request to change starting value while timer is running");
+				if (!this.IsDone && this.IsTimerRunning) Debug.LogError("Request to change starting value while timer is running");
 				start = value;
 			}
 		}
 		public float End {
 			get{return end;}
 			set {
-				if (!this.IsDone) Debug.LogError("Request to change ending value while timer is running");
+				if (!this.IsDone && this.IsTimerRunning) Debug.LogError("Request to change ending value while timer is running");
 				end = value;
 			}
 		}
@@ -765,8 +765,8 @@ public class Utils {
 		return result;
 	}
 	
-	public static int DateToMilliSeconds() {
-		int result = DateToSeconds();
+	public static long DateToMilliSeconds() {
+		long result = DateToSeconds();
 		result *= 1000;
 		result += DateTime.UtcNow.Millisecond;
 		return result;
