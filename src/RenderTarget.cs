@@ -53,6 +53,7 @@ public class RenderTarget : MonoBehaviour {
 		while(width < Screen.width && width < 4096) width <<= 1;
 		while(height < Screen.height && height < 4096) height <<= 1;
 		
+		if(target) Destroy(target);
 		target = new RenderTexture(width, height, 24, RenderTextureFormat.ARGB32);
 		if(!target) return;
 		target.isCubemap = false;

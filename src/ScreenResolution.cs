@@ -53,7 +53,7 @@ public class ScreenResolution : MonoBehaviour {
 			}
 		}
 		
-		float location = (float)nearestIndex/(float)(resList.Length - 1);
+		float location = resList.Length > 1 ? (float)nearestIndex/(float)(resList.Length - 1) : 0f;
 		if(scrollBar)
 		{
 			scrollBar.scrollEvents += ScrollUpdate;
@@ -71,7 +71,7 @@ public class ScreenResolution : MonoBehaviour {
 	float ScrollUpdate(float T){
 		int resID = (int)(T*(resList.Length - 1));
 		newResolution.text = Localize.GetString("NewResolution") + ": " + GetResText(resList[resID]);
-		return (float)resID/(float)(resList.Length - 1);
+		return resList.Length > 1 ? (float)resID/(float)(resList.Length - 1) : 0f;
 	}
 	
 	public void ApplyScreenResolution()

@@ -32,6 +32,7 @@ public class SpriteRender : MonoBehaviour
 		MeshFilter filter = GetComponent<MeshFilter>() as MeshFilter;
 		if (filter) filter.mesh = mesh;
 		maximumSprites = maxSprites;
+		calcNormals = normals;
 		vertices	= new Vector3[maxSprites * 4];
 		uv			= new Vector2[maxSprites * 4];
 		triangles	= new int[maxSprites * 6];
@@ -205,7 +206,7 @@ public class SpriteRender : MonoBehaviour
         nextVertex += 4;
 		++activeSprites;
         dirty = true;
-		return false;
+		return true;
 	}
 
     public bool AddSpriteRotated(float x, float y, float z, float width, float height, float rotation, ref Rect uv, Color c)
@@ -256,7 +257,7 @@ public class SpriteRender : MonoBehaviour
         nextVertex += 4;
         ++activeSprites;
         dirty = true;
-        return false;
+        return true;
     }
 
     /// <summary>
@@ -271,7 +272,7 @@ public class SpriteRender : MonoBehaviour
 
     public bool DrawLineSegment(Vector3 start, Vector3 end, float width, ref Rect uv, Color c)
     {
-        if (activeSprites + 1 >= maximumSprites)
+        if (activeSprites >= maximumSprites)
         {
             return false;
         }
@@ -321,20 +322,20 @@ public class SpriteRender : MonoBehaviour
 
     public bool DrawLine(ref Vector3[] points, float width, ref Rect uv, Color c)
     {
-        return DrawLine(ref points, 0, points.Length, width, Vector3.forward, ref uv, c, EndCap.None);
+        return DrawLine(ref points, 0, points.Length, width, Vector3.back, ref uv, c, EndCap.None);
     }
 
     public bool DrawLine(ref Vector3[] points, int start, int end, float width, ref Rect uv, Color c)
 	{
-        return DrawLine(ref points, start, end, width, Vector3.forward, ref uv, c, EndCap.None);
+        return DrawLine(ref points, start, end, width, Vector3.back, ref uv, c, EndCap.None);
 	}
 
     public bool DrawLine(ref Vector3[] points, int start, int end, float width, Vector3 facing, ref Rect uv, Color c, EndCap cap)
 	{
         start = Mathf.Clamp(start, 0, points.Length - 1);
         end = Mathf.Clamp(end, 0, points.Length - 1);
-		int length = end - start - 1;
-		if(activeSprites + length >= maximumSprites)
+		int length = end - start;
+		if(activeSprites + length > maximumSprites)
         {
 			Utils.LogError("not drawing. Length exceeded. Active: " + activeSprites + " Length: " + length + " Max: " + maximumSprites);
 			
@@ -457,9 +458,10 @@ public class SpriteRender : MonoBehaviour
 
 		int maxVertex = maximumSprites * 6;
 		maxVertex = maximumSprites * 4;
-		while(nextVertex < maxVertex)
+		int unusedVertex = nextVertex;
+		while(unusedVertex < maxVertex)
         {
-			vertices[nextVertex++] = Vector3.zero;
+			vertices[unusedVertex++] = Vector3.zero;
 		}
 
 		mesh.vertices	= vertices;

@@ -174,15 +174,15 @@ public class ScreenManager
 	{
 		Resolution[] resolutions = Screen.GetResolution;
 		int idx = 0;
-		int last = 0;
+		int last = -1;
 		for( idx = 0; idx < resolutions.Length; idx++ ) {
 			if( !IsValidResolution( resolutions[idx] ) ) {
 				continue;
 			}
-			if( resolutions[idx].width <= res.width && resolutions[idx].height <= res.height ) {
+			if( last < 0 || ( resolutions[idx].width <= res.width && resolutions[idx].height <= res.height ) ) {
 				last = idx;
 			}
 		}
-		return resolutions[last];
+		return resolutions[Mathf.Max( last, 0 )];
 	}
 }

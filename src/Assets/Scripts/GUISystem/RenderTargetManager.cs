@@ -52,6 +52,7 @@ public class RenderTargetManager : MonoBehaviour
 		if(rtTextures[rtIndex] != null)
 		{
 			rtTextures[rtIndex].Release();
+			Destroy(rtTextures[rtIndex]);
 		}
 		
         rtTextures[rtIndex] = new RenderTexture((int)size.x, (int)size.y, 32, RenderTextureFormat.ARGB32);
@@ -71,6 +72,7 @@ public class RenderTargetManager : MonoBehaviour
 			if(rtTextures[i] != null)
 			{
 				rtTextures[i].Release();
+				Destroy(rtTextures[i]);
 				rtTextures[i] = null;
 			}
 		}

@@ -11,7 +11,7 @@ public class rtFPS : MonoBehaviour {
 	
 	void OnPostRender() {
 		frames++;
-		if (gameObject.layer == 0) { // never update dirty rect during render target gen
+		if (text && gameObject.layer == 0) { // never update dirty rect during render target gen
 			Vector3 pos = text.transform.position;
 			Utils.AddDirtyRect(pos.x-2, pos.y-1, 6, 2);
 		}
@@ -19,8 +19,10 @@ public class rtFPS : MonoBehaviour {
 			if (text) text.text = frames.ToString() + " fps";
 			lastTime = (int)Time.timeSinceLevelLoad;
 			frames = 0;
-			Vector3 pos = text.transform.position;
-			Utils.AddDirtyRect(pos.x-2, pos.y-1, 6, 2);
+			if (text && gameObject.layer == 0) {
+				Vector3 pos = text.transform.position;
+				Utils.AddDirtyRect(pos.x-2, pos.y-1, 6, 2);
+			}
 		}
 	}
 }
