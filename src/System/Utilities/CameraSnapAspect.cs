@@ -7,7 +7,7 @@ public class CameraSnapAspect : MonoBehaviour
 		float newAspect = 1.0f;
 		switch( ScreenManager.GetDisplayStyle ) {
 		case ScreenManager.DisplayStyle.Landscape169:
-			newAspect = 1.7f;
+			newAspect = 16f / 9f;
 			break;
 		case ScreenManager.DisplayStyle.Landscape1610:
 			newAspect = 1.6f;
@@ -16,7 +16,7 @@ public class CameraSnapAspect : MonoBehaviour
 			newAspect = 1.5f;
 			break;
 		case ScreenManager.DisplayStyle.Landscape43:
-			newAspect = 1.3f;
+			newAspect = 4f / 3f;
 			break;
 		case ScreenManager.DisplayStyle.Landscape54:
 			newAspect = 1.25f;
@@ -28,7 +28,7 @@ public class CameraSnapAspect : MonoBehaviour
 			newAspect = 0.5625f;
 			break;
 		case ScreenManager.DisplayStyle.Portrait32:
-			newAspect = 0.66f;
+			newAspect = 2f / 3f;
 			break;
 		case ScreenManager.DisplayStyle.Portrait43:
 			newAspect = 0.75f;
