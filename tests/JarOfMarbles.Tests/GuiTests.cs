@@ -491,11 +491,11 @@ public class GuiTests : World
 		side.gameObject.AddComponent<CameraSetup>();
 
 		var screens = new[] {
-			(1024, 768, DS.Landscape43, 1.3f), (960, 640, DS.Landscape32, 1.5f),
-			(1280, 800, DS.Landscape1610, 1.6f), (1280, 720, DS.Landscape169, 1.7f),
-			(768, 1024, DS.Portrait43, 0.75f), (640, 960, DS.Portrait32, 0.66f),
+			(1024, 768, DS.Landscape43, 4f / 3), (960, 640, DS.Landscape32, 1.5f),
+			(1280, 800, DS.Landscape1610, 1.6f), (1280, 720, DS.Landscape169, 16f / 9),
+			(768, 1024, DS.Portrait43, 0.75f), (640, 960, DS.Portrait32, 2f / 3),
 			(800, 1280, DS.Portrait1610, 0.625f), (720, 1280, DS.Portrait169, 0.5625f),
-			(1280, 1024, DS.Landscape43, 1.3f) };	// 5:4 is not enabled: the nearest, 4:3
+			(1280, 1024, DS.Landscape43, 4f / 3) };	// 5:4 is not enabled: the nearest, 4:3
 		for (int k = 0; k < screens.Length; k++)
 		{
 			var (w, h, style, aspect) = screens[k];
