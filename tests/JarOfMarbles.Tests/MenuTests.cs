@@ -342,16 +342,15 @@ public class MenuTests : World
 		Assert.Equal(0.875f, state.GetGameSpeed(), 3);
 	}
 
+	// the labels switch in the frame of the click (issue #23, find 46: the language read back is the one just set)
 	[Fact]
-	public void LanguageButtonsSwitchTheLabelsAFrameLaterAndAreKept()
+	public void LanguageButtonsSwitchTheLabelsAndAreKept()
 	{
 		MainMenu();
 		GameState.Instance.languagesMenuPrefab = Popup("Languages Menu", 2, Action.LanguageFrench, Action.CloseLanguage);
 		Press(Action.More);
 		Press(Action.ChooseLanguage);
 		Host.Click(Host.Button(Action.LanguageFrench).transform.position);
-		Assert.Contains("] Easy\n", Host.Texts());
-		Host.Frames(1);
 		Assert.Contains("] Facile\n", Host.Texts());
 		Assert.Equal(Localize.SupportedLanguages.French, Localize.Instance.GetCurrentLanguage());
 		Press(Action.CloseLanguage);

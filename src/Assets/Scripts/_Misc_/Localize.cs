@@ -332,7 +332,7 @@ public class Localize : MonoBehaviour
 
     public SupportedLanguages GetCurrentLanguage()
     {
-        return lastLanguage;
+        return currentLanguage;
     }
 
     public Database GetLanguageDB()
