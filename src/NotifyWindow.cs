@@ -143,6 +143,6 @@ public class NotifyWindow : MonoBehaviour {
 			
 		}
 		else
-			timeRemaining = Time.timeSinceLevelLoad/Time.timeScale - startTime - seconds;
+			timeRemaining = seconds - (Time.timeSinceLevelLoad/Time.timeScale - startTime);
 	}
 }

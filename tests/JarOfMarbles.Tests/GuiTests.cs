@@ -108,6 +108,46 @@ public class GuiTests : World
 		Assert.True(box.ClickState);
 		Assert.Equal("on", Material(box.gameObject));
 		Assert.Equal(1, box.actions);
+		Touch(box.transform.position, true);
+		Touch(new Vector3(12, 0, 0), false);	// let go elsewhere: neither action nor change (issue #22, find 21)
+		Assert.True(box.ClickState);
+		Assert.Equal("on", Material(box.gameObject));
+		Assert.Equal(1, box.actions);
+	}
+
+	// issue #22, finds 2 and 11: buttons join the GUI layer (8), which a GUI camera may draw alone; an inactive button ignores its key too
+	[Fact]
+	public void ButtonsJoinTheGuiLayerAndAnInactiveButtonIgnoresItsKey()
+	{
+		Gui().camera.cullingMask = 1 << 8;
+		ActionButton button = Button("Button", new Vector3(0, 8, 0));
+		button.RespondToKeyPress = KeyCode.Escape;
+		Engine.Frame();
+		Click(button.transform.position);
+		Assert.Equal(1, button.actions);
+		button.IsActive = false;
+		Input.SetKey(KeyCode.Escape, true);
+		Engine.Frame();
+		Assert.Equal(1, button.actions);
+		Input.SetKey(KeyCode.Escape, false);
+		button.IsActive = true;
+		Engine.Frame();
+		Input.SetKey(KeyCode.Escape, true);
+		Engine.Frame();
+		Assert.Equal(2, button.actions);
+	}
+
+	// issue #22, find 3: the place in front of a GUI object, in its parent's space
+	[Fact]
+	public void GuiObjectGivesThePlaceInFrontOfItInItsParentsSpace()
+	{
+		Gui();	// the camera at (0, 8, -20)
+		GameObject panel = new GameObject("Panel");
+		panel.transform.position = new Vector3(0, 5, 0);
+		GuiObject label = Quad("Label", new Vector3(0, 8, 0), 2, 1, typeof(GuiObject)).GetComponent<GuiObject>();
+		label.transform.parent = panel.transform;
+		Assert.Equal(new Vector3(0, 8, -2), label.InFrontOfPos(2));
+		Assert.Equal(new Vector3(0, 3, -2), label.InFrontOfLocal(panel, 2));
 	}
 
 	[Fact]
@@ -167,6 +207,28 @@ public class GuiTests : World
 		Input.SetAxis("Mouse ScrollWheel", -10);
 		Engine.Frame();
 		Assert.Equal(flung + 0.1f, area.T, 3);
+	}
+
+	// issue #22, finds 8 and 13: a touch that goes at once to a button beside leaves no drag behind; no window, no camera to restore
+	[Fact]
+	public void ScrollAreaStartsEachTouchAfreshAndTakesAFocusChangeWithoutAWindow()
+	{
+		Gui();
+		ScrollArea area = Quad("Scroll", new Vector3(0, 8, 0), 10, 10).AddComponent<ScrollArea>();
+		area.scrollRate = 0.01f;
+		area.useMomentum = true;
+		area.T = 0.5f;
+		ActionButton beside = Button("Beside", new Vector3(8, 8, 0));
+		Touch(new Vector3(0, 9, 0), true);
+		Touch(beside.transform.position, true);
+		Touch(beside.transform.position, false);
+		Touch(new Vector3(0, 6, 0), true);	// a new touch on the area, not yet moved
+		Touch(new Vector3(0, 6, 0), false);
+		Assert.Equal(0.5f, area.T);
+
+		Engine.SetFocus(false);
+		Engine.SetFocus(true);
+		Assert.False(LoggedErrors());
 	}
 
 	[Fact]
@@ -530,6 +592,26 @@ public class GuiTests : World
 		align.AlignDyanmicObjects(ref items);
 		Assert.Equal("1,-0.5 3.5,-0.5 1,-2 3.5,-2", Points(items.Select(o => o.transform.position).ToArray()));
 		Assert.Equal(new Vector3(4.5f, 2.5f, 0.1f), align.LayoutBounds.size);
+	}
+
+	// issue #22, finds 15 and 19: items take at least the minimum width; a box's last part row counts in its height
+	[Fact]
+	public void AutoAlignGivesItemsTheMinimumWidthAndAnchorsABoxByItsPartRow()
+	{
+		GameObject[] items = Enumerable.Range(0, 3).Select(i => Quad("Item " + i, Vector3.zero, 2, 1)).ToArray();
+		AutoAlign align = new GameObject("Row").AddComponent<AutoAlign>();
+		align.minWidth = 4;
+		align.gameObjects = items;
+		Engine.Frame();
+		Assert.Equal("-4.5,0 0,0 4.5,0", Points(items.Select(o => o.transform.position).ToArray()));
+
+		align.minWidth = 0;
+		align.align = AutoAlign.Alignment.BoxDown;
+		align.numItemsWide = 2;
+		align.horizontalAnchor = AutoAlign.HAnchor.Left;
+		align.verticalAnchor = AutoAlign.VAnchor.Bottom;
+		Engine.Frame();
+		Assert.Equal("1,2 3.5,2 1,0.5", Points(items.Select(o => o.transform.position).ToArray()));	// the bottom row rests on the anchor
 	}
 
 	[Fact]

@@ -101,7 +101,10 @@ public class DialogController : MonoBehaviour
 
     void OnDisable()
     {
-        s_DlgController = null;
+        if (s_DlgController == this)
+        {
+            s_DlgController = null;
+        }
     }
 
     /// <summary>

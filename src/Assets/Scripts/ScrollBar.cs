@@ -106,7 +106,7 @@ public class ScrollBar : MonoBehaviour
             Dragging = false;
 
 
-        Vector3 sbp = ScrollButton.transform.localPosition;
+        Vector3 sbp = ScrollButton ? ScrollButton.transform.localPosition : Vector3.zero;
 
         if (T < 0) T = 0;
         if (T > 1) T = 1;

@@ -93,6 +93,7 @@ public class ScrollArea : GuiObject {
         Vector3 texHit = new Vector3(x, y, virtualWindowCamera.transform.position.z);
         Ray pos = virtualWindowCamera.ScreenPointToRay(texHit);
         RaycastHit[] hits = Physics.RaycastAll(pos);
+        System.Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
 
         GuiObject lookOverObject = null;
 
@@ -265,16 +266,14 @@ public class ScrollArea : GuiObject {
             currentMomentum = Vector3.zero;
             int count = momentumBuffer.Count;
 			
-			if (count == 0) {
-			    return;
-			}
+            if (count > 0) {
+                for (int i = 0; i < count; i++) {
+                    currentMomentum += momentumBuffer.Dequeue();
+                }
 
-            for (int i = 0; i < count; i++) {
-                currentMomentum += momentumBuffer.Dequeue();
+                currentMomentum = currentMomentum / count;
+                momentumStarted = true;
             }
-
-            currentMomentum = currentMomentum / count;
-			momentumStarted = true;
         }
 
         lastPressed = false;
@@ -332,6 +331,9 @@ public class ScrollArea : GuiObject {
     }
 
     void OnApplicationFocus(bool focus) {
+        if (!virtualWindow) {
+            return;
+        }
         // Some may have been destroyed. Restore the texture.
         if (virtualWindowCamera.camera.targetTexture == null) {
             virtualWindowCamera.camera.targetTexture = RenderTargetManager.Instance.CreateRenderTarget(renderTargetType);
@@ -341,6 +343,9 @@ public class ScrollArea : GuiObject {
     }
 
     void OnApplicationResume() {
+        if (!virtualWindow) {
+            return;
+        }
         // Some may have been destroyed. Restore the texture.
         if (virtualWindowCamera.camera.targetTexture == null) {
             virtualWindowCamera.camera.targetTexture = RenderTargetManager.Instance.CreateRenderTarget(renderTargetType);

@@ -124,8 +124,8 @@ using UnityEngine;
 	/// </summary>
 	public override void OnInputRelease(bool releasedOverObject ) {
 		PressedState = false ;
-		clickState = !clickState;
         if (releasedOverObject) {
+            clickState = !clickState;
             DoButtonAction();
         }
 		ResolveMaterial();

@@ -114,7 +114,7 @@ public class AutoAlign : MonoBehaviour
 		}
 		
 		if( wsBounds.size.x < minWidth || wsBounds.size.y < minHeight ) {
-			Bounds minBounds = new Bounds( obj.transform.position, new Vector3( minWidth / 2, minHeight / 2, 0 ) );
+			Bounds minBounds = new Bounds( obj.transform.position, new Vector3( minWidth, minHeight, 0 ) );
 			wsBounds.Encapsulate( minBounds );
 		}
 		
@@ -222,6 +222,14 @@ public class AutoAlign : MonoBehaviour
 					incrementY -= size2.size.y;
 				}
 			}
+		}
+		
+		// the last row, when it is not full
+		if( align == Alignment.BoxDown && numPerLine > 0 ) {
+			size.y = Mathf.Max( size.y, Mathf.Abs( incrementY - maxHeight ) );
+		}
+		if( align == Alignment.BoxUp && numPerLine > 0 ) {
+			size.y = Mathf.Max( size.y, incrementY + maxHeight );
 		}
 		
 		return size;
@@ -338,7 +346,7 @@ public class AutoAlign : MonoBehaviour
 			alignObject = gameObject;
 		}
 		Gizmos.DrawWireCube( alignObject.transform.position, new Vector3( width, height * 2, 1.0f ) );
-		if( gameObject != null ) {
+		if( gameObjects != null ) {
 			for( int i = 0; i < gameObjects.Length; i++ ) {
 				if( gameObjects[i] == null || !gameObjects[i].active || gameObjects[i].renderer == null ) {
 					continue;
@@ -349,7 +357,7 @@ public class AutoAlign : MonoBehaviour
 			}
 		}
 		Vector3 offset = Vector3.zero;
-		Vector3 size3 = LayoutObjects( Vector3.zero, false, ref offset );
+		Vector3 size3 = activeObjects != null ? LayoutObjects( Vector3.zero, false, ref offset ) : Vector3.zero;
 		Gizmos.color = Color.blue;
 		Gizmos.DrawWireCube( alignObject.transform.position, size3 );
 		Gizmos.color = Color.green;

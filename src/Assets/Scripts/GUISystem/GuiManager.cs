@@ -3,7 +3,7 @@ using UnityEngine;
 [AddComponentMenu("User Interfaces/GUI Manager")]
 public class GuiManager : MonoBehaviour
 {
-    public int guiLayer = 256;
+    public int guiLayer = 8;
     public int GUILayer { get { return guiLayer; } }  
   
     public float uiDepth = -0.1f;
@@ -49,7 +49,7 @@ public class GuiManager : MonoBehaviour
                 if(Input.touchCount == 0)
                 {
                     // no touch pos, punt it do se it doesn't hit tings
-                    mousePos = Vector3.up * 100f;
+                    mousePos = Vector3.up * 100000f;
                 }
                 else
                 {

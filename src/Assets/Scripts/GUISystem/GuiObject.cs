@@ -79,7 +79,7 @@ public class GuiObject : MonoBehaviour
     {
         Vector3 localOffset = gameObject.transform.position - parent.transform.position;
          
-        return InFrontOfPos(dist) + localOffset;
+        return localOffset + (InFrontOfPos(dist) - gameObject.transform.position);
     }
 
     public enum TooltipLocation

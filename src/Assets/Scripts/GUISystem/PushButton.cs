@@ -204,7 +204,7 @@ public class PushButton : GuiObject
         {
             return;
         }
-        if (GuiManager.IsKeyPressed(respondToKey))
+        if (Active && GuiManager.IsKeyPressed(respondToKey))
         {
             DoButtonAction();
         }

@@ -1410,8 +1410,12 @@ public class ManualButton : MonoBehaviour {
 	private void UpdateRenderTarget(RenderState state) {
 		if (currentState == state)
 			return;
-		if (currentState == RenderState.Hover ||
-			currentState == RenderState.HoverClicked) {
+		// pressed is still over the button: hover starts once as the pointer comes on, and ends as it leaves
+		bool wasHovering = (currentState == RenderState.Hover || currentState == RenderState.HoverClicked ||
+			currentState == RenderState.Pressed || currentState == RenderState.PressedClicked);
+		bool hovering = (state == RenderState.Hover || state == RenderState.HoverClicked ||
+			state == RenderState.Pressed || state == RenderState.PressedClicked);
+		if (wasHovering && !hovering) {
 				OnHoverEnd();
 		}
 			
@@ -1425,21 +1429,26 @@ public class ManualButton : MonoBehaviour {
 				renderer.material = NormalMaterial;
 				break;
 			case RenderState.Hover:
-				OnHoverStart();
+				if (!wasHovering)
+					OnHoverStart();
 				renderer.material = HoverMaterial;
 				break;
 			case RenderState.Pressed:
-				OnHoverStart();
+				if (!wasHovering)
+					OnHoverStart();
 				renderer.material = PressMaterial;
 				break;
 			case RenderState.NormalClicked:
 				renderer.material = ClickNormalMaterial;
 				break;
 			case RenderState.HoverClicked:
-				OnHoverStart();
+				if (!wasHovering)
+					OnHoverStart();
 				renderer.material = ClickHoverMaterial;
 				break;
 			case RenderState.PressedClicked:
+				if (!wasHovering)
+					OnHoverStart();
 				renderer.material = ClickPressMaterial;
 				break;
 			default:
