@@ -75,9 +75,9 @@ public class MainMenu : MonoBehaviour
 
         CreateButton(7.6f,  ObjectID.IDType.GenericMenuLevel2, ManualButton.ButtonAction.Elimination, "Elimination", false, 0.1f, ManualButton.ButtonAction.Back1, ManualButton.ButtonAction.FreeStyle, ManualButton.ButtonAction.SimpleBowl, false);
         CreateButton(3.6f,  ObjectID.IDType.GenericMenuLevel2, ManualButton.ButtonAction.FreeStyle, "Freestyle", false, 0.2f, ManualButton.ButtonAction.Elimination, ManualButton.ButtonAction.Timed, ManualButton.ButtonAction.SimpleBowl, false);       
-        CreateButton(-0.6f, ObjectID.IDType.GenericMenuLevel2, ManualButton.ButtonAction.Timed, "Timed", false, 0.3f, ManualButton.ButtonAction.FreeStyle, ManualButton.ButtonAction.Back1, ManualButton.ButtonAction.Timed1, false);       
-        CreateButton(-4.6f,  ObjectID.IDType.GenericMenuLevel2, ManualButton.ButtonAction.Race, "Race", false, 0.3f, ManualButton.ButtonAction.FreeStyle, ManualButton.ButtonAction.Back1, ManualButton.ButtonAction.Timed1, false);
-        CreateButton(-13.6f,  ObjectID.IDType.GenericMenuLevel2, ManualButton.ButtonAction.Back1, "Backmenu", false, 0.4f, ManualButton.ButtonAction.Timed, ManualButton.ButtonAction.Elimination, ManualButton.ButtonAction.Beginner, false);
+        CreateButton(-0.6f, ObjectID.IDType.GenericMenuLevel2, ManualButton.ButtonAction.Timed, "Timed", false, 0.3f, ManualButton.ButtonAction.FreeStyle, ManualButton.ButtonAction.Race, ManualButton.ButtonAction.Timed1, false);       
+        CreateButton(-4.6f,  ObjectID.IDType.GenericMenuLevel2, ManualButton.ButtonAction.Race, "Race", false, 0.3f, ManualButton.ButtonAction.Timed, ManualButton.ButtonAction.Back1, ManualButton.ButtonAction.Timed1, false);
+        CreateButton(-13.6f,  ObjectID.IDType.GenericMenuLevel2, ManualButton.ButtonAction.Back1, "Backmenu", false, 0.4f, ManualButton.ButtonAction.Race, ManualButton.ButtonAction.Elimination, ManualButton.ButtonAction.Beginner, false);
         
         // Bowls
         Debug.Log("Main menu: Advertising is " + Advertising.isEnabled);
