@@ -63,9 +63,9 @@ public class ScoreChing : MonoBehaviour {
 			if(!time)
 				mesh.text = "";
 			else if(GameState.Instance.GetPlayMode() == GameState.GamePlayMode.Race)
-				mesh.text = "-0:" + score.ToString();
+				mesh.text = "-" + (score / 60) + ":" + (score % 60).ToString("00");
 			else
-				mesh.text = "+0:" + score.ToString();
+				mesh.text = "+" + (score / 60) + ":" + (score % 60).ToString("00");
 		}
 		if(shadow)
 		{

@@ -218,7 +218,7 @@ public class AudioManager : MonoBehaviour
 		while(audioSources[nextAudio].isPlaying && quietLoop < c_MaxAudio); // do not loop infinitely.
 		
 		// do not continue, search came up empty
-		if(quietLoop >= c_MaxAudio)
+		if(audioSources[nextAudio].isPlaying)
 		{	return;	}
 			
 		// Do not play over the glass fill sound

@@ -70,7 +70,7 @@ public class BallColliders : MonoBehaviour
 		{
 			for(int i = 0; i < totalObj; i++)
 			{
-				if(objList[i].ballID == ballID)
+				if(objList[i].obj && objList[i].ballID == ballID)
 				{	
 					try {
 						if(explosion)

@@ -307,6 +307,27 @@ public class GameEndTests : World
 		Assert.StartsWith("Marbles Dropped: 0 | Match Percentage: ", Stats());
 	}
 
+	// issue #21, find 7: four lists (matches of 3, 4 and 5, and the cascades) take a second page, where three
+	// take one (above); the cascades get the second, then the first page comes back
+	[Fact]
+	public void ResultsWithMatchesOf3To5ShowTheCascadesOnASecondListPage()
+	{
+		Play("SimpleBowl", Mode.Timed, Difficulty.Easy, 10);
+		Row(1, 0, 3);
+		Host.Frames(5);
+		Row(2, 0, 4);
+		Host.Frames(5);
+		Row(3, -4, 5);
+		Host.Frames(5);
+		PlayOn(10);
+		Host.Frames(94);
+		Assert.Equal("Match 3: 1 | Match 4: 1 | Match 5: 1", Stats());
+		Host.Frames(92);
+		Assert.Equal("Cascades: 2 |  | ", Stats());
+		Host.Frames(92);
+		Assert.StartsWith("Marbles Dropped: 0 | Match Percentage: ", Stats());
+	}
+
 	// 5. The results' buttons: on to the next or previous jar (after Ming the next difficulty; the premium
 	// page where the free version stops) and back to the menu.
 	[Fact]

@@ -237,6 +237,20 @@ public class LibraryTests : World
 		Assert.Equal(2, awards);
 	}
 
+	// issue #21, find 1: the award of a progressive achievement reaches its listeners with the new count, awarded
+	[Fact]
+	public void AProgressiveAchievementReachesItsListenersAwardedWithItsNewCount()
+	{
+		Launch();
+		string seen = null;
+		AchievementManager.Instance.RegisterCallbacks(item => seen = ((AchievementItemProgressive)item).Count + " " + item.IsAwarded + " " + item.Title + ": " + item.Description, null);
+		AchievementItemProgressive drops = new AchievementItemProgressive("drops", "Three drops!", "Dropper", "Dropped three", "Locked", "Drop three", 3, new TrackableInt());
+		drops.Count = 2;
+		Assert.Null(seen);
+		drops.Count = 3;
+		Assert.Equal("3 True Dropper: Dropped three", seen);
+	}
+
 	[Fact]
 	public void MissionsCountCompleteAndResetInTheirDatabase()
 	{

@@ -182,13 +182,13 @@ public class AchievementItemProgressive : AchievementItem
 		{
 			bool doesChange = (this.matches.Value != value) 
 				&& !(value < this.maxCount);
-			if ( doesChange )
+			bool wasAwarded = this.IsAwarded;
+			this.matches.Value = value;
+			if ( doesChange && !wasAwarded )
 			{
-				if (!this.IsAwarded)
-				    this.IsRecentlyAwarded = true;
+				this.IsRecentlyAwarded = true;
 				AchievementManager.Instance.AwardAchievement(this.Name);
 			}
-			this.matches.Value = value;
 			AchievementManager.Instance.UpdateProgress(this.Name, this.Progress);
 		}
 	}
@@ -308,8 +308,8 @@ public class AchievementManager
             return;
         }
 
-        // If already awarded, just return.. we can't award it twice
-        if (item.IsAwarded)
+        // If already awarded, just return.. we can't award it twice (a progressive item's count awards it once)
+        if (item.IsAwarded && !(item is AchievementItemProgressive))
         {
             return;
         }

@@ -53,6 +53,7 @@ public class BSplineFollowObject : BSplineObject
         BuildSpline(points);
 
         interpArray     = GetInterpArray;
+        followObject    = gameObject;
         
         gameObject.transform.position = interpArray.GetValue(0);
         
@@ -61,9 +62,12 @@ public class BSplineFollowObject : BSplineObject
         
         interpArray.StartTimer(duration);
         
+        scaleArray = null;
         if(scales != null && scales.Length > 0)
         {
             scaleArray          = new InterpVector3Array(scales);
+            if(realTime)
+                scaleArray.Source   = Timers.TimeSource.RealTime;
             scaleArray.StartTimer(scaleDuration);
         }
     }
@@ -110,6 +114,7 @@ public class BSplineFollowObject : BSplineObject
         interpArray.SetTimerDirection(direction);
         interpArray.StartTimer(duration);
         
+        scaleArray = null;
         if(scales != null && scales.Length > 0)
         {
             scaleArray          = new InterpVector3Array(scales);
@@ -158,7 +163,7 @@ public class BSplineFollowObject : BSplineObject
         }
 
         if(scaleArray != null)
-            followObject.transform.localScale = scaleArray.GetValue(interpArray.T );
+            followObject.transform.localScale = scaleArray.GetValue(scaleArray.T );
         if(interpArray.IsDone)
             interpArray = null;
     }

@@ -32,7 +32,7 @@ public class BallRenderer : MonoBehaviour{
 	}
 	
 	private const int c_NoBallChosen = -1;
-	private const int c_MaxCollisionListSize = 50;
+	private const int c_MaxCollisionListSize = c_MaxBalls;
 	private const int c_MaxBalls = 500;
 	private const int c_PreallocBalls = 100;
 	private const int c_MaxBallTypes = 15;

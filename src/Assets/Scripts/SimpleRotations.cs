@@ -35,11 +35,11 @@ public class SimpleRotations:MonoBehaviour
 			return;
 				}
 		if (RotationAxis == rotationaxis.XAxis) {
-						this.transform.rotation = Quaternion.AngleAxis (CurrentRotation, Vector3.forward) * startRotation;
+						this.transform.rotation = Quaternion.AngleAxis (CurrentRotation, Vector3.right) * startRotation;
 			return;
 				}
 		if (RotationAxis == rotationaxis.ZAxis) {
-						this.transform.rotation = Quaternion.AngleAxis (CurrentRotation, Vector3.left) * startRotation;
+						this.transform.rotation = Quaternion.AngleAxis (CurrentRotation, Vector3.forward) * startRotation;
 			return;
 				}
 	}

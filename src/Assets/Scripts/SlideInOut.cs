@@ -72,6 +72,7 @@ public class SlideInOut : MonoBehaviour
 	{
 		StartTime = timer.SmoothTime();
 		MoveIn = true;
+		DelayStart = false;
 		gameObject.active = true;
 	}
 	

@@ -144,7 +144,7 @@ public class UpdateStats : MonoBehaviour
         
         // Handle state switching.
         int numLists = 1;
-        for(int i =0; i < GameState.Instance.GetMaxMatches(); i++)
+        for(int i =0; i <= GameState.Instance.GetMaxMatches(); i++)
         {
             if(GameState.Instance.GetRecordedMatches(i + 3) > 0)
             {
@@ -165,7 +165,7 @@ public class UpdateStats : MonoBehaviour
                 break;
                 
             case Timer.States.State2:
-                if(numLists >= 3)
+                if(numLists > 3)
                 {
                     timer.SetState(Timer.States.State3);
                 }
