@@ -709,6 +709,13 @@ public class GuiTests : World
 		Assert.Equal(new Vector3(15, 0, 0), marble.transform.position);
 		Assert.Equal(Vector3.one * 3, marble.transform.localScale);
 		Assert.InRange(step, 0, 2);	// no jump on the way
+
+		// a later run without scales leaves the scale it is given (issue #21, find 17)
+		marble.transform.localScale = Vector3.one;
+		spline.BeginFollowingSpline(marble, 1, Timers.TimeDirection.Forward);
+		Host.Frames(40);
+		Assert.Equal(new Vector3(15, 0, 0), marble.transform.position);
+		Assert.Equal(Vector3.one, marble.transform.localScale);
 	}
 
 	[Fact]

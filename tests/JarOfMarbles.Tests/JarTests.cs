@@ -401,22 +401,4 @@ public class JarTests : World
 		Host.Frames(40);
 		Assert.Empty(Playing(audio.beachAmbient));
 	}
-
-	// issue #21, find 17: a marble that grew along a spline keeps the scale it is given on a later run without scales
-	[Fact]
-	public void ASplineRunWithoutScalesLeavesTheMarblesScale()
-	{
-		BSplineFollowObject spline = new GameObject("Path").AddComponent<BSplineFollowObject>();
-		spline.controlPoints = new[] { new Vector3(0, 0, 0), new Vector3(5, 10, 0), new Vector3(10, 10, 0), new Vector3(15, 0, 0) };
-		GameObject marble = new GameObject("Marble");
-		spline.BeginFollowingSpline(marble, 1, new[] { Vector3.one, Vector3.one * 3 }, Timers.TimeDirection.Forward);
-		Host.Frames(40);
-		Assert.Equal(Vector3.one * 3, marble.transform.localScale);
-
-		marble.transform.localScale = Vector3.one;
-		spline.BeginFollowingSpline(marble, 1, Timers.TimeDirection.Forward);
-		Host.Frames(40);
-		Assert.Equal(new Vector3(15, 0, 0), marble.transform.position);
-		Assert.Equal(Vector3.one, marble.transform.localScale);
-	}
 }
