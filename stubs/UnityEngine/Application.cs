@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -337,29 +338,34 @@ namespace UnityEngine
 		}
 	}
 
-	// reads file:// addresses at once; the stand-in has no network
+	// reads file:// addresses on a worker thread, as Unity does; the stand-in has no network
 	public class WWW
 	{
-		string m_file;
+		string m_file, m_error;
+		readonly Task m_download;
 
 		public string url { get; private set; }
-		public string error { get; private set; }
-		public bool isDone { get { return true; } }
+		public string error { get { return isDone ? m_error : null; } }
+		public bool isDone { get { return m_download.IsCompleted; } }
 
 		public WWW(string url)
 		{
 			this.url = url;
-			if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+			m_download = Task.Run(() =>
 			{
-				string path = Uri.UnescapeDataString(url.Substring("file://".Length));
-				if (File.Exists(path)) m_file = path;
-				else error = "Couldn't open file " + path;
-			}
-			else
-				error = "Could not resolve host: no network";
+				if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+				{
+					string path = Uri.UnescapeDataString(url.Substring("file://".Length));
+					if (File.Exists(path)) m_file = path;
+					else m_error = "Couldn't open file " + path;
+				}
+				else
+					m_error = "Could not resolve host: no network";
+			});
 		}
 
-		public Texture2D texture { get { return m_file != null ? (Texture2D)ImageFile.Blank(m_file) : new Texture2D(8, 8); } }
+		// a dummy image until the download is done, as in Unity
+		public Texture2D texture { get { return isDone && m_file != null ? (Texture2D)ImageFile.Blank(m_file) : new Texture2D(8, 8); } }
 	}
 
 	// the Java calls the game makes, answered from the machine: java.util.Locale.getDefault().getLanguage()

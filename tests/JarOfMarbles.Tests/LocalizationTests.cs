@@ -115,6 +115,12 @@ public class LocalizationTests : World, System.IDisposable
 		Assert.Equal(Localize.SupportedLanguages.Japanese, Localize.Instance.GetCurrentLanguage());
 		Assert.Equal("プレイ", Localize.GetString("Play"));
 		Assert.False(LoggedErrors(), string.Join("\n", Debug.Messages));
+
+		// issue #26, find 20: the title image is read from the data folder once its download is done
+		File.WriteAllBytes(Path.Combine(dataPath, "Title_ja.png"), new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 1, 0, 0, 0, 0, 128 });
+		Texture title = Localize.Instance.FindLocalizedTitleImage();
+		Assert.Equal("Title_ja", title.name);
+		Assert.Equal(256, title.width);
 	}
 
 	[Fact]

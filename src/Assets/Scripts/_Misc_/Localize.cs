@@ -292,6 +292,8 @@ public class Localize : MonoBehaviour
 		Debug.Log("Attempting to load title from: " + titleFile);
 
 		WWW www = new WWW(titleFile);
+		while(!www.isDone) {
+		}
 		if(www.error != null)
 			return null;
 		
