@@ -63,9 +63,9 @@ public class ScoreChing : MonoBehaviour {
 			if(!time)
 				mesh.text = "";
 			else if(GameState.Instance.GetPlayMode() == GameState.GamePlayMode.Race)
-				mesh.text = "-" + (score / 60) + ":" + (score % 60).ToString("00");
+				mesh.text = "-" + Utils.FormatTime(score);
 			else
-				mesh.text = "+" + (score / 60) + ":" + (score % 60).ToString("00");
+				mesh.text = "+" + Utils.FormatTime(score);
 		}
 		if(shadow)
 		{

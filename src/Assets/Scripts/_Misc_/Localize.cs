@@ -292,8 +292,7 @@ public class Localize : MonoBehaviour
 		Debug.Log("Attempting to load title from: " + titleFile);
 
 		WWW www = new WWW(titleFile);
-		while(!www.isDone) {
-		}
+		Utils.WaitForCompletion(www);
 		if(www.error != null)
 			return null;
 		
