@@ -135,21 +135,21 @@ public class AutoAlign : MonoBehaviour
 				activeObjects[i].transform.position = new Vector3( incrementX, incrementY, pos.z + zOffset );
 			}
 			Vector3 objPos = activeObjects[i].transform.position;
-			Bounds size2 = GetObjectSize( activeObjects[i], true );
+			Bounds objBounds = GetObjectSize( activeObjects[i], true );
 			if( align == Alignment.Horizontal || align == Alignment.BoxUp || align == Alignment.BoxDown ) {
 				if( i == 0 ) {
 					// Save off the first offset so we can keep the first child in the same spot
-					offset.x = objPos.x - size2.min.x;
+					offset.x = objPos.x - objBounds.min.x;
 					if( align == Alignment.BoxUp ) {
-						offset.y = objPos.y - size2.min.y;
+						offset.y = objPos.y - objBounds.min.y;
 					} else {
-						offset.y = size2.min.y - objPos.y;
+						offset.y = objBounds.min.y - objPos.y;
 					}
 				}
-				incrementX += size2.size.x;
+				incrementX += objBounds.size.x;
 				numPerLine++;
 				
-				maxHeight = Mathf.Max( maxHeight, size2.size.y );
+				maxHeight = Mathf.Max( maxHeight, objBounds.size.y );
 				if( align == Alignment.Horizontal ) {
 					size.y = maxHeight;
 				}
@@ -170,7 +170,7 @@ public class AutoAlign : MonoBehaviour
 					}
 					if( space == Spacing.Absolute ) {
 						incrementY += maxHeight;
-						incrementY -= size2.size.y;
+						incrementY -= objBounds.size.y;
 					}
 				}
 				
@@ -186,40 +186,40 @@ public class AutoAlign : MonoBehaviour
 						incrementY += spaceY;
 					}
 					if( space == Spacing.Absolute ) {
-						incrementY += size2.size.y;
+						incrementY += objBounds.size.y;
 					}
 				}
 			}
 			
 			if( align == Alignment.VerticalUp ) {
-				incrementY += size2.size.y;
+				incrementY += objBounds.size.y;
 				size.y = Mathf.Max( size.y, incrementY );
-				size.x = Mathf.Max( size.x, size2.size.x );
-				offset.x = Mathf.Max( offset.x, objPos.x - size2.min.x );
-				offset.y = Mathf.Max( offset.y, objPos.y - size2.min.y );
+				size.x = Mathf.Max( size.x, objBounds.size.x );
+				offset.x = Mathf.Max( offset.x, objPos.x - objBounds.min.x );
+				offset.y = Mathf.Max( offset.y, objPos.y - objBounds.min.y );
 				
 				if( space == Spacing.FixedSpacing ) {
 					incrementY += spaceY;
 				}
 				
 				if( space == Spacing.Absolute ) {
-					incrementY += size2.size.y;
+					incrementY += objBounds.size.y;
 				}
 			}
 			
 			if( align == Alignment.VerticalDown ) {
-				incrementY -= size2.size.y;
+				incrementY -= objBounds.size.y;
 				size.y = Mathf.Max( size.y, Mathf.Abs( incrementY ) );
-				size.x = Mathf.Max( size.x, size2.size.x );
-				offset.x = Mathf.Max( offset.x, objPos.x - size2.min.x );
-				offset.y = Mathf.Max( offset.y, size2.min.y - objPos.y );
+				size.x = Mathf.Max( size.x, objBounds.size.x );
+				offset.x = Mathf.Max( offset.x, objPos.x - objBounds.min.x );
+				offset.y = Mathf.Max( offset.y, objBounds.min.y - objPos.y );
 				
 				if( space == Spacing.FixedSpacing ) {
 					incrementY -= spaceY;
 				}
 				
 				if( space == Spacing.Absolute ) {
-					incrementY -= size2.size.y;
+					incrementY -= objBounds.size.y;
 				}
 			}
 		}
@@ -249,35 +249,35 @@ public class AutoAlign : MonoBehaviour
 		BuildActiveObjectList();
 		Vector3 offset = Vector3.zero;
 		Vector3 size = LayoutObjects( Vector3.zero, false, ref offset );
-		Vector3 pos2 = alignObject.transform.position;
+		Vector3 pos = alignObject.transform.position;
 		if( horizontalAnchor == HAnchor.Center ) {
-			pos2.x -= size.x / 2f;
+			pos.x -= size.x / 2f;
 		}
 		if( horizontalAnchor == HAnchor.Right ) {
-			pos2.x -= size.x;
+			pos.x -= size.x;
 		}
 		if( verticalAnchor == VAnchor.Bottom ) {
 			if( align == Alignment.BoxUp || align == Alignment.VerticalUp ) {
-				pos2.y = pos2.y;
+				pos.y = pos.y;
 			} else {
-				pos2.y += size.y;
+				pos.y += size.y;
 			}
 		}
 		if( verticalAnchor == VAnchor.Center ) {
 			if( align == Alignment.BoxUp || align == Alignment.VerticalUp ) {
-				pos2.y -= size.y / 2f;
+				pos.y -= size.y / 2f;
 			} else {
-				pos2.y += size.y / 2f;
+				pos.y += size.y / 2f;
 			}
 		}
 		if( verticalAnchor == VAnchor.Top ) {
 			if( align == Alignment.BoxUp || align == Alignment.VerticalUp ) {
-				pos2.y -= size.y;
+				pos.y -= size.y;
 			}
 		}
-		pos2 += offset;
+		pos += offset;
 		
-		size = LayoutObjects( pos2, true, ref offset );
+		size = LayoutObjects( pos, true, ref offset );
 		renderBounds = new Bounds( alignObject.transform.position, Vector3.zero );
 		foreach( var obj in activeObjects ) {
 			renderBounds.Encapsulate( GetObjectSize( obj, true ) );
@@ -357,9 +357,9 @@ public class AutoAlign : MonoBehaviour
 			}
 		}
 		Vector3 offset = Vector3.zero;
-		Vector3 size3 = activeObjects != null ? LayoutObjects( Vector3.zero, false, ref offset ) : Vector3.zero;
+		Vector3 layoutSize = activeObjects != null ? LayoutObjects( Vector3.zero, false, ref offset ) : Vector3.zero;
 		Gizmos.color = Color.blue;
-		Gizmos.DrawWireCube( alignObject.transform.position, size3 );
+		Gizmos.DrawWireCube( alignObject.transform.position, layoutSize );
 		Gizmos.color = Color.green;
 		Gizmos.DrawWireCube( LayoutBounds.center, LayoutBounds.size );
 	}
