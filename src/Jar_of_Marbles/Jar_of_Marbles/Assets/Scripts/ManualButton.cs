@@ -799,10 +799,10 @@ public class ManualButton : MonoBehaviour {
 		case ButtonAction.Screen12:
 		case ButtonAction.Screen13:
 			{
-				int width = Screen.resolutions[(int)(action - ButtonAction.Screen0)].width;
-				int height = Screen.resolutions[(int)(action - ButtonAction.Screen0)].height;
+				int width = Screen.resolutions[action - ButtonAction.Screen0].width;
+				int height = Screen.resolutions[action - ButtonAction.Screen0].height;
 				ScreenManager.SetResolution (width, height, true);
-				PlayerPrefs.SetInt("Resolution", (int)(action - ButtonAction.Screen0));
+				PlayerPrefs.SetInt("Resolution", action - ButtonAction.Screen0);
 			}
 			break;
 		case ButtonAction.ScreenResolutions:
@@ -811,9 +811,9 @@ public class ManualButton : MonoBehaviour {
 		case ButtonAction.CloseResolution:
 		{
 			GameState.Instance.CloseResolutionMenu();
-			ScreenResolution resisc = FindObjectOfType(typeof(ScreenResolution)) as ScreenResolution;
-			if (resisc) 
-				resisc.ApplyScreenResolution();
+			ScreenResolution screenResolution = FindObjectOfType(typeof(ScreenResolution)) as ScreenResolution;
+			if (screenResolution) 
+				screenResolution.ApplyScreenResolution();
 			break;
 		}
 		case ButtonAction.Customize:
@@ -1022,12 +1022,12 @@ public class ManualButton : MonoBehaviour {
 		case ButtonAction.NextMarble:
 		{
 			
-			MarbleSwitcher slider = FindObjectOfType(typeof(MarbleSwitcher)) as MarbleSwitcher;
-			if (slider) {
-				int idx = (int)slider.GetCurrentTheme()+1;
+			MarbleSwitcher switcher = FindObjectOfType(typeof(MarbleSwitcher)) as MarbleSwitcher;
+			if (switcher) {
+				int idx = (int)switcher.GetCurrentTheme()+1;
 				GameState.ThemeMarbles mb = (GameState.ThemeMarbles)idx;
 				if (mb != GameState.ThemeMarbles.Done) {
-					slider.SetMarbleTheme((GameState.ThemeMarbles)idx);
+					switcher.SetMarbleTheme((GameState.ThemeMarbles)idx);
 					AudioManager.Instance.PlaySoundEffect(AudioManager.AudioID.MarblePyramidDrop, 1.0f);
 				}
 			}
@@ -1035,11 +1035,11 @@ public class ManualButton : MonoBehaviour {
 		}
 		case ButtonAction.PrevMarble:
 		{
-			MarbleSwitcher slider = FindObjectOfType(typeof(MarbleSwitcher)) as MarbleSwitcher;
-			if (slider) {
-				int idx = (int)slider.GetCurrentTheme()-1;
+			MarbleSwitcher switcher = FindObjectOfType(typeof(MarbleSwitcher)) as MarbleSwitcher;
+			if (switcher) {
+				int idx = (int)switcher.GetCurrentTheme()-1;
 				if (idx >= 0) {
-					slider.SetMarbleTheme((GameState.ThemeMarbles)idx);
+					switcher.SetMarbleTheme((GameState.ThemeMarbles)idx);
 					AudioManager.Instance.PlaySoundEffect(AudioManager.AudioID.MarblePyramidDrop, 1.0f);
 				}
 			}
