@@ -31,9 +31,9 @@ public class VirtualWindow : GuiObject
         worldPos.z = cameraRedirect.transform.position.z;
         Utils.Log("VirtualWindow new position: " + worldPos + " Camera view: " + view.ToString());
     
-        Ray pos = new Ray(worldPos, Vector3.forward );
+        Ray ray = new Ray(worldPos, Vector3.forward );
 
-        if (Physics.Raycast( pos, out hit))
+        if (Physics.Raycast( ray, out hit))
         {
             overObject = hit.collider.gameObject.GetComponent(typeof(GuiObject)) as GuiObject;
             if (overObject)

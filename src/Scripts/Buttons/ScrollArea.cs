@@ -91,16 +91,16 @@ public class ScrollArea : GuiObject {
         float y = (hit.textureCoord.y * renderer.sharedMaterial.mainTextureScale.y + renderer.sharedMaterial.mainTextureOffset.y) * height;
 
         Vector3 texHit = new Vector3(x, y, virtualWindowCamera.transform.position.z);
-        Ray pos = virtualWindowCamera.ScreenPointToRay(texHit);
-        RaycastHit[] hits = Physics.RaycastAll(pos);
+        Ray ray = virtualWindowCamera.ScreenPointToRay(texHit);
+        RaycastHit[] hits = Physics.RaycastAll(ray);
         System.Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
 
         GuiObject lookOverObject = null;
 
         foreach (RaycastHit castHit in hits) {
-            int layer = 1 << castHit.collider.gameObject.layer;
+            int layerMask = 1 << castHit.collider.gameObject.layer;
 
-            if ((layer & virtualWindowCamera.cullingMask) != layer) {
+            if ((layerMask & virtualWindowCamera.cullingMask) != layerMask) {
                 continue;
             }
             lookOverObject = castHit.collider.gameObject.GetComponent( typeof(GuiObject) ) as GuiObject;
