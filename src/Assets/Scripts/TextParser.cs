@@ -30,7 +30,7 @@ public class TextParser
 		
 		string localString = original;
 		
-		// Step 3... find the first n characters for a word
+		// find the first n characters for a word
 		while(localString.Length > 0)
 		{
 			int i = 0;
@@ -52,7 +52,7 @@ public class TextParser
 		
 		localString = original;
 		
-		// Step 3... find the first n characters for a word
+		// find the first n characters for a word
 		
 		int currentLine = 0;
 		while(localString.Length > 0)
@@ -81,7 +81,7 @@ public class TextParser
 		
 		int localLines = 1;
 		
-		// Step 3... find the first n characters for a word
+		// find the first n characters for a word
 		
 		while(localString.Length > numCharsPerLine)
 		{
@@ -114,7 +114,7 @@ public class TextParser
 		
 		int currentLine = 0;
 		localString = original;
-		// Step 3... find the first n characters for a word
+		// find the first n characters for a word
 		
 		while(localString.Length > numCharsPerLine)
 		{
