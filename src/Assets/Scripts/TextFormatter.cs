@@ -24,7 +24,7 @@ public class TextFormatter : MonoBehaviour
 		{
 
 			localizeTags = new string[1];
-			int num = Localize.GetIntValue("NumTrivia",0 );
+			int numTrivia = Localize.GetIntValue("NumTrivia",0 );
 
 			localizeTags[0] = "Trivia" + GameState.Instance.GetTriviaID();
 		}
