@@ -172,7 +172,6 @@ public class Localize : MonoBehaviour
 
     public static Font GetFont()
     {
-        SupportedLanguages lang = Instance.GetCurrentLanguage();
         return Instance.latinFont;
     }
 
