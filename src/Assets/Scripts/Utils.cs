@@ -8,9 +8,9 @@ public class Utils {
 	// Mouse
 	
 	public static Vector3 MouseWorldPos() {
-		Vector3 tmp = Input.mousePosition;
-		tmp.z = Mathf.Abs(Camera.main.transform.position.z);
-		Vector3 pos = Camera.main.ScreenToWorldPoint(tmp);
+		Vector3 screenPos = Input.mousePosition;
+		screenPos.z = Mathf.Abs(Camera.main.transform.position.z);
+		Vector3 pos = Camera.main.ScreenToWorldPoint(screenPos);
 		pos.z = 0.0f;
 		return pos;
 	}
