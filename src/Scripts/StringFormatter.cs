@@ -61,11 +61,11 @@ public class StringFormatter
     /// Used to discribe how many key values can be found in the string. 
     /// </summary>
     public int GetNumKeyValues(ref string s) {
-        int num = 0;
-        while (GetKey(num, ref s) != null) {
-            ++num;
+        int count = 0;
+        while (GetKey(count, ref s) != null) {
+            ++count;
         }
-        return num;
+        return count;
     }
     
     /// <summary>
