@@ -9,9 +9,9 @@ public class Leaderboards : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-        LeaderboardFormat[] l = (LeaderboardFormat[]) FindObjectsOfType(typeof(LeaderboardFormat));
+        LeaderboardFormat[] formats = (LeaderboardFormat[]) FindObjectsOfType(typeof(LeaderboardFormat));
 
-		foreach(LeaderboardFormat lf in l)
+		foreach(LeaderboardFormat lf in formats)
 		{
 			// do not update the texts for false leaderboards
             if (lf.gameObject.transform.parent.parent == gameObject.transform)
