@@ -1010,11 +1010,9 @@ public class BallRenderer : MonoBehaviour{
 		
 		Vector3 start = balls[laserIndex].pos;
 		
-		Vector3 lStart = new Vector3(start.x, start.y, start.z);
-		
 		RaycastHit info;
 		
-		if (!Physics.Raycast(lStart, Vector3.down, out info, Mathf.Infinity, 1 << 0))
+		if (!Physics.Raycast(start, Vector3.down, out info, Mathf.Infinity, 1 << 0))
 		{
 			Debug.LogError("Laser cast from " + start + " didn't hit anything. How is that possible? ");
 			return;

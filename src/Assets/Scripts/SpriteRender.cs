@@ -29,7 +29,7 @@ public class SpriteRender : MonoBehaviour
 	{
 		mesh = new Mesh();
         
-		MeshFilter filter = GetComponent<MeshFilter>() as MeshFilter;
+		MeshFilter filter = GetComponent<MeshFilter>();
 		if (filter) filter.mesh = mesh;
 		maximumSprites = maxSprites;
 		calcNormals = normals;

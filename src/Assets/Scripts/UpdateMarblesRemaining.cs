@@ -16,10 +16,9 @@ public class UpdateMarblesRemaining : MonoBehaviour
 		TextMesh _textMesh = GetComponent(typeof(TextMesh)) as TextMesh;
 		_textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("Remaining");
 		
-		int num = BallRenderer.Instance.GetNumActiveBalls();
-		shownBalls = num;
+		shownBalls = BallRenderer.Instance.GetNumActiveBalls();
 		
-		_textMesh.text = _textMesh.text + ": " + Utils.FormatScore(num);
+		_textMesh.text = _textMesh.text + ": " + Utils.FormatScore(shownBalls);
 		Localize.Instance.LocalizeFonts(gameObject);
 	}
 	

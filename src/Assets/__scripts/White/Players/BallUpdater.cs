@@ -13,7 +13,7 @@ public class BallUpdater : MonoBehaviour
 	// Properties //
 	//------------//
 	
-	public int ballIndex = -1;
+	public int ballIndex = c_InvalidIndex;
 	
 	public bool monitorDot = false;
 
