@@ -284,7 +284,7 @@ public class AchievementManager
 	
 	public int GetCompletedAchievements()
 	{
-		int num = 0;
+		int completed = 0;
 		this.list.ResetEnumeration();
 		while ( this.list.NextEnumeration() )
 		{
@@ -293,10 +293,10 @@ public class AchievementManager
 				continue;
 			
 			if ( item.IsAwarded ) {
-				num = num + 1;
+				completed = completed + 1;
             }
 		}
-		return num;
+		return completed;
 	}
 
     public void AwardAchievement(string id)

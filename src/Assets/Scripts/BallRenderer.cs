@@ -83,8 +83,8 @@ public class BallRenderer : MonoBehaviour{
 	private int lastDroppedBall;
 	
 	float radius;
-	float radius1;
-	float radius2;
+	float touchDistanceSqr;
+	float quickRejectDistance;
 	float lastBallDrop = 0.0f;
 	
 	public GameObject ballObject;
@@ -131,10 +131,10 @@ public class BallRenderer : MonoBehaviour{
 
 			
 		radius = GameState.Instance.GetBallRadius();
-		radius1 = radius * 1.2f;
-		radius1 *= 2.0f;
-		radius2 = radius1*2.0f;
-		radius1 *= radius1;
+		touchDistanceSqr = radius * 1.2f;
+		touchDistanceSqr *= 2.0f;
+		quickRejectDistance = touchDistanceSqr*2.0f;
+		touchDistanceSqr *= touchDistanceSqr;
 		
 		lastFrame = 0;
 		currentFrame = 0;
@@ -665,18 +665,18 @@ public class BallRenderer : MonoBehaviour{
 				continue;
 			}
 			
-			if (balls[nIndex].pos.x < balls[ball].pos.x && balls[ball].pos.x - balls[nIndex].pos.x > radius2)
+			if (balls[nIndex].pos.x < balls[ball].pos.x && balls[ball].pos.x - balls[nIndex].pos.x > quickRejectDistance)
 			{
 				continue;
 			}
 			
-			if (balls[nIndex].pos.x > balls[ball].pos.x && balls[nIndex].pos.x - balls[ball].pos.x > radius2)
+			if (balls[nIndex].pos.x > balls[ball].pos.x && balls[nIndex].pos.x - balls[ball].pos.x > quickRejectDistance)
 			{
 				continue;
 			}
 			
 			// if the sqr pythagorean theorem is less than the sqr of the two ball diameters then we have a collision
-			if ((balls[nIndex].pos - balls[ball].pos).sqrMagnitude < radius1)
+			if ((balls[nIndex].pos - balls[ball].pos).sqrMagnitude < touchDistanceSqr)
 			{
 				// draw some rays
 				EffectRenderer.Instance.AddRay(balls[nIndex].pos, balls[ball].pos);
