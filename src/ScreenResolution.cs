@@ -44,11 +44,11 @@ public class ScreenResolution : MonoBehaviour {
 		Debug.Log("+++++++++++ Scroll bar");
 		Resolution nearest = ScreenManager.FindNearestValidResolution(currentRes);
 		int nearestIndex = 0;
-		for(int i2 = 0; i2 < resList.Length; i2++)
+		for(int index = 0; index < resList.Length; index++)
 		{
-			if(resList[i2].width == nearest.width && resList[i2].height == nearest.height)
+			if(resList[index].width == nearest.width && resList[index].height == nearest.height)
 			{
-				nearestIndex = i2;
+				nearestIndex = index;
 				break;
 			}
 		}

@@ -32,24 +32,24 @@ public class UpdateMusic : MonoBehaviour
 			return;
 		}
 		
-		string str = string.Empty;
+		string title = string.Empty;
 		
 		
-		if(str.Length > 22)
+		if(title.Length > 22)
 		{
-			str = str.Remove(20);
-			str = str + "...";
+			title = title.Remove(20);
+			title = title + "...";
 		}
 		
-		if(str.Length > 0)
+		if(title.Length > 0)
 		{
 			Vector3 vPos = transform.position;
 			Utils.AddDirtyRect(vPos.x-.5f, vPos.y - 1.0f, 25, 1.0f);
 		}
 	
-		if(timer.StandardTime() < 10f && textMesh.text == str) return;
+		if(timer.StandardTime() < 10f && textMesh.text == title) return;
 		
-		textMesh.text = str;
+		textMesh.text = title;
 		
 		if(Localize.GetFont() != null)
 		{

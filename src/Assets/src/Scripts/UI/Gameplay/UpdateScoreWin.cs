@@ -16,10 +16,10 @@ public class UpdateScoreWin : MonoBehaviour
     ///////////////////////////////////////////////////////////////////////
     private void FormatString()
     {
-        TextMesh textTransform;
-        textTransform = GetComponent(typeof(TextMesh)) as TextMesh;
+        TextMesh textMesh;
+        textMesh = GetComponent(typeof(TextMesh)) as TextMesh;
 
-        if (!textTransform) { return; }
+        if (!textMesh) { return; }
 
         if(average)
         {
@@ -29,11 +29,11 @@ public class UpdateScoreWin : MonoBehaviour
                
             if(GameState.Instance.TrackScore)
             {
-                textTransform.text = Localize.Instance.GetLanguageDB().GetStringValue("Average") + ": " + Utils.FormatScore((int)avg);
+                textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("Average") + ": " + Utils.FormatScore((int)avg);
             }
             else
             {
-                textTransform.text = Localize.Instance.GetLanguageDB().GetStringValue("Average") + ": " + Utils.FormatTime(avg);
+                textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("Average") + ": " + Utils.FormatTime(avg);
             }
 
             return;
@@ -63,26 +63,26 @@ public class UpdateScoreWin : MonoBehaviour
             {
                 if(best)
                 {
-                    textTransform.text = Localize.Instance.GetLanguageDB().GetStringValue("BestTimeRace");
+                    textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("BestTimeRace");
                 }
                 else
                 {
-                    textTransform.text = Localize.Instance.GetLanguageDB().GetStringValue("GameTimeRace");
+                    textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("GameTimeRace");
                 }
             }
             else
             {
                 if(best)
                 {
-                    textTransform.text = Localize.Instance.GetLanguageDB().GetStringValue("BestTime");
+                    textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("BestTime");
                 }
                 else
                 {
-                    textTransform.text = Localize.Instance.GetLanguageDB().GetStringValue("GameTime");
+                    textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("GameTime");
                 }
             }
             
-            textTransform.text = textTransform.text + " " + Utils.FormatTime(gameTime);
+            textMesh.text = textMesh.text + " " + Utils.FormatTime(gameTime);
         }
         
         // Score
@@ -97,14 +97,14 @@ public class UpdateScoreWin : MonoBehaviour
             
             if(best)
             {
-                textTransform.text = Localize.Instance.GetLanguageDB().GetStringValue("BestScore");
+                textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("BestScore");
             }
             else
             {
-                textTransform.text = Localize.Instance.GetLanguageDB().GetStringValue("Score");
+                textMesh.text = Localize.Instance.GetLanguageDB().GetStringValue("Score");
             }
             
-            textTransform.text = textTransform.text + ": " + Utils.FormatScore(gameScore);
+            textMesh.text = textMesh.text + ": " + Utils.FormatScore(gameScore);
         }
         
         Localize.Instance.LocalizeFonts(gameObject);

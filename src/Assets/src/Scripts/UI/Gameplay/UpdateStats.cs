@@ -31,7 +31,7 @@ public class UpdateStats : MonoBehaviour
     ///////////////////////////////////////////////////////////////////////
     void SetStat()
     {
-        TextMesh textTransform = GetComponent(typeof(TextMesh)) as TextMesh;
+        TextMesh textMesh = GetComponent(typeof(TextMesh)) as TextMesh;
         Database db = Localize.Instance.GetLanguageDB();
         
         if(!timer)
@@ -46,7 +46,7 @@ public class UpdateStats : MonoBehaviour
             switch(stage)
             {
                 case 0:
-                    textTransform.text = db.GetStringValue("Dropped") + " " + GameState.Instance.GetNumDroppedBalls();
+                    textMesh.text = db.GetStringValue("Dropped") + " " + GameState.Instance.GetNumDroppedBalls();
                     break;
                     
                 case 1:
@@ -61,11 +61,11 @@ public class UpdateStats : MonoBehaviour
                         percent = 100;
                     }
                 
-                    textTransform.text = db.GetStringValue("Percent") + " " + percent + db.GetStringValue("PercentSymbol");
+                    textMesh.text = db.GetStringValue("Percent") + " " + percent + db.GetStringValue("PercentSymbol");
                     break;
                     
                 case 2:
-                    textTransform.text = db.GetStringValue("Dumped") + " " + GameState.Instance.GetNumDumps();
+                    textMesh.text = db.GetStringValue("Dumped") + " " + GameState.Instance.GetNumDumps();
                     break;
             }
         }
@@ -81,7 +81,7 @@ public class UpdateStats : MonoBehaviour
                 statIndex += 3;
             }
             
-            textTransform.text = string.Empty; 
+            textMesh.text = string.Empty; 
             
             // Match stats
             for(int i =0; i <= maxStats; i++)
@@ -98,16 +98,16 @@ public class UpdateStats : MonoBehaviour
                     {
                         if(value > 1)
                         {
-                            textTransform.text = db.GetStringValue("Match" + (i+3) + "s") + ": " + value;
+                            textMesh.text = db.GetStringValue("Match" + (i+3) + "s") + ": " + value;
                         }
                         else
                         {
-                            textTransform.text = db.GetStringValue("Match" + (i+3)) + ": " + value;
+                            textMesh.text = db.GetStringValue("Match" + (i+3)) + ": " + value;
                         }
                     }
                     else
                     {
-                        textTransform.text = db.GetStringValue("Match") + " " + (i+3) + ": " + value;
+                        textMesh.text = db.GetStringValue("Match") + " " + (i+3) + ": " + value;
                     }
                     
                     return;
@@ -119,7 +119,7 @@ public class UpdateStats : MonoBehaviour
             // Cascades
             if(statIndex == 0)
             {
-                textTransform.text = db.GetStringValue("Cascades") + " " + GameState.Instance.GetNumCascades();
+                textMesh.text = db.GetStringValue("Cascades") + " " + GameState.Instance.GetNumCascades();
             }
 
         }

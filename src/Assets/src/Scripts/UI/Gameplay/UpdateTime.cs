@@ -28,8 +28,8 @@ public class UpdateTime : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
     { 
-        TextMesh textGameScore = GetComponent(typeof(TextMesh)) as TextMesh;
-        if(textGameScore)
+        TextMesh textMesh = GetComponent(typeof(TextMesh)) as TextMesh;
+        if(textMesh)
         {
             float elapsedTime = (int)GameState.Instance.GetCurrentGameTime();
             
@@ -75,7 +75,7 @@ public class UpdateTime : MonoBehaviour
             }
                   
             Localize.Instance.LocalizeFonts(gameObject); 
-            textGameScore.text = text;
+            textMesh.text = text;
         }
 	}
 }
